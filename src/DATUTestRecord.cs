@@ -3,7 +3,6 @@ using System.Windows;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Text;
-using OVT.CustomControls.AutoTestDisplay;
 using System.Windows.Xps.Packaging;
 
 namespace FentaTra
@@ -45,17 +44,17 @@ namespace FentaTra
 		{
 			get
 			{
-				// Outside the mile unit the stored per-mile figure is converted to per-km. Callers
+				// Outside feet the stored per-mile figure is converted to per-km. Callers
 				// therefore see a different number when the default unit changes, although the
 				// stored value does not change.
-				return SidekickDesktopSettings.DefaultLengthUnit != LengthUnit.Mile ? SidekickDesktopSettings.ConvertCapPerMileToPerKm(TGRGCapPerMile) : TGRGCapPerMile;
+				return SidekickDesktopSettings.DefaultLengthUnit != LengthUnit.Ft ? SidekickDesktopSettings.ConvertCapPerMileToPerKm(TGRGCapPerMile) : TGRGCapPerMile;
 			}
 			set
 			{
 				// The incoming value is taken to be in the current default unit and is converted
 				// back to per mile before storing. Changing the unit between a set and a get is
 				// handled here.
-				TGRGCapPerMile = SidekickDesktopSettings.DefaultLengthUnit == LengthUnit.Mile ? value : SidekickDesktopSettings.ConvertCapPerKmToPerMile(value);
+				TGRGCapPerMile = SidekickDesktopSettings.DefaultLengthUnit == LengthUnit.Ft ? value : SidekickDesktopSettings.ConvertCapPerKmToPerMile(value);
 			}
 		}
 
@@ -70,13 +69,12 @@ namespace FentaTra
 			{
 				// The same unit rule applies as for TGRGCapacitance. The per-km conversion happens
 				// only on read.
-				return SidekickDesktopSettings.DefaultLengthUnit != LengthUnit.Mile ? SidekickDesktopSettings.ConvertCapPerMileToPerKm(TRCapPerMile) : TRCapPerMile;
+				return SidekickDesktopSettings.DefaultLengthUnit != LengthUnit.Ft ? SidekickDesktopSettings.ConvertCapPerMileToPerKm(TRCapPerMile) : TRCapPerMile;
 			}
 			set
 			{
-				// The value is converted back to per mile unless the default unit is already
-				// miles.
-				TRCapPerMile = SidekickDesktopSettings.DefaultLengthUnit == LengthUnit.Mile ? value : SidekickDesktopSettings.ConvertCapPerKmToPerMile(value);
+				// The value is converted back to per mile unless the default unit is feet.
+				TRCapPerMile = SidekickDesktopSettings.DefaultLengthUnit == LengthUnit.Ft ? value : SidekickDesktopSettings.ConvertCapPerKmToPerMile(value);
 			}
 		}
 

@@ -355,6 +355,13 @@ namespace FentaTra
 
 		#region Cable Velocity Conversion Methods
 
+		// Speed of light in each Vp unit, and kilometres to kilofeet, as in ConvertCableVp.
+		public const double Cc300KmPerMSec = 300;
+		public const double Cc300MPerMSec = 300000;
+		public const double Cc300KFtPerMSec = 982.08;
+		public const double Cc300FtPerMSec = 982080;
+		public const double CfKmToKFt = 3.2736;
+
 		/// <summary>
 		/// Each pair of units has its own factor; c is taken as 300 km/ms and 982.08 kft/ms, and
 		/// 3.2736 ft per metre follows from those two. Example: 0.66 PercentC becomes 198

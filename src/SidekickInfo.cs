@@ -1,4 +1,3 @@
-using TV220DotNet;
 
 namespace FentaTra
 {
@@ -127,7 +126,7 @@ namespace FentaTra
 
             // The loss is scaled per meter, so a feet distance is converted first. Any other unit
             // is used as is.
-            if ( unitofcable == LengthUnit.FEET)
+            if ( unitofcable == LengthUnit.Ft)
             {
                 dcalcdist = SidekickDesktopSettings.ConvertFeetToMeter((double)distance);
             }

@@ -378,7 +378,7 @@ namespace FentaTra {
         /// </summary>
         public static string GetCapacitanceUnit() {
             // English length units give a per-mile unit; every other setting gives per-km.
-            if (SidekickDesktopSettings.DefaultLengthUnit == Length_unit.English) {
+            if (SidekickDesktopSettings.DefaultLengthUnit == LengthUnit.Ft) {
                 return StringManager.GetString("IDS_NFARAD") + "/" + StringManager.GetString("IDS_SD_MILE");
             } else {
                 return StringManager.GetString("IDS_NFARAD") + "/" + StringManager.GetString("IDS_UNIT_KM");

@@ -1,6 +1,5 @@
 using System;
 using System.Xml.XPath;
-using FentaTra.Models.Configurations.System;
 
 namespace FentaTra
 {

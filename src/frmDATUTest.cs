@@ -1,6 +1,5 @@
 namespace FentaTra
 {
-    using MTGCComm;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;

@@ -6,7 +6,6 @@ using System.Text;
 using System.IO;
 using System.Xml;
 using System.Windows.Forms;
-using FentaTra.Source;
 
 
 

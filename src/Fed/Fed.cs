@@ -117,7 +117,11 @@ namespace FentaTra.Fed
         [EnumDescription("75_Ohms")]
         TermMode_75_Ohms,
         [EnumDescription("600_Ohms")]
-        TermMode_600_Ohms
+        TermMode_600_Ohms,
+        /// <summary>
+        /// Marks no selection in the views; never stored.
+        /// </summary>
+        INVALIDVAL = -1
     }
 
     public enum ImageFormat

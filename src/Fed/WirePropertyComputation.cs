@@ -37,7 +37,7 @@ namespace FentaTra.Fed
         {
             get
             {
-                if (SidekickDesktopSettings.DefaultLengthUnit != LengthUnit.UNIT_FEET)
+                if (SidekickDesktopSettings.DefaultLengthUnit != LengthUnit.Ft)
                 {
                     return SidekickDesktopSettings.ConvertCapPerMileToPerKm(TGRGCapPerMile);
                 }
@@ -48,7 +48,7 @@ namespace FentaTra.Fed
             }
             set
             {
-                TGRGCapPerMile = SidekickDesktopSettings.DefaultLengthUnit == LengthUnit.UNIT_FEET ? value : SidekickDesktopSettings.ConvertCapPerKmToPerMile(value);
+                TGRGCapPerMile = SidekickDesktopSettings.DefaultLengthUnit == LengthUnit.Ft ? value : SidekickDesktopSettings.ConvertCapPerKmToPerMile(value);
             }
         }
 
@@ -56,7 +56,7 @@ namespace FentaTra.Fed
         {
             get
             {
-                if (SidekickDesktopSettings.DefaultLengthUnit != LengthUnit.UNIT_FEET)
+                if (SidekickDesktopSettings.DefaultLengthUnit != LengthUnit.Ft)
                 {
                     return SidekickDesktopSettings.ConvertCapPerMileToPerKm(TRCapPerMile);
                 }
@@ -67,7 +67,7 @@ namespace FentaTra.Fed
             }
             set
             {
-                TRCapPerMile = SidekickDesktopSettings.DefaultLengthUnit == LengthUnit.UNIT_FEET ? value : SidekickDesktopSettings.ConvertCapPerKmToPerMile(value);
+                TRCapPerMile = SidekickDesktopSettings.DefaultLengthUnit == LengthUnit.Ft ? value : SidekickDesktopSettings.ConvertCapPerKmToPerMile(value);
             }
         }
 

@@ -1,0 +1,1 @@
+global using ImpBlankingTime = FentaTra.Fed.ImpBlankingTime;
