@@ -2190,7 +2190,7 @@ namespace FentaTra {
                     this.statusStrip1.ForeColor = origColor;
                     return false;
 
-                case "frmXdslConfig":
+                case "FrmXdslConfig":
                     if (this.m_XdslConfigFrm != null) {
                         this.m_XdslConfigFrm.FileName = fileName;
                         this.m_XdslConfigFrm.SaveToFile(true);
