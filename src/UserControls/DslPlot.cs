@@ -323,7 +323,7 @@ namespace FentaTra.UserControls
         private void InitializeComponent()
         {
             this.lblHeaderTxt = new System.Windows.Forms.Label();
-            this.plot = new FentaTra.UserControls.MilalioPlotCtrl();
+            this.plot = new FentaTra.MilalioPlotCtrl();
             this.SuspendLayout();
             // 
             // lblHeaderTxt
