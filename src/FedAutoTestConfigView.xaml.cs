@@ -21,8 +21,6 @@ using MessageBox = System.Windows.MessageBox;
 using VisualPrint;
 using Color = System.Windows.Media.Color;
 using Rectangle = System.Windows.Shapes.Rectangle;
-using FentaTra.Common;
-using FentaTra.Common.Common;
 
     /// <summary>
     /// Interaction logic for FedAutoTestConfigView.xaml
@@ -116,6 +114,9 @@ namespace FentaTra
         {
             InitializeComponent();
             _activeRecord = new FedAutoTestConfigActive();
+            NoiseFilterComboBox.ItemsSource = PiFilterComboBox.ItemsSource = ImpulseNoiseFilterComboBox.ItemsSource = Enum.GetValues(typeof(FilterTypeTag));
+            NoiseTerminalComboBox.ItemsSource = PiTerminalComboBox.ItemsSource = ImpulseNoiseTermModeComboBox.ItemsSource = Enum.GetValues(typeof(FedTerminationMode)).Cast<FedTerminationMode>().Where(m => m != FedTerminationMode.INVALIDVAL).ToList();
+            ImpulseNoiseBlankingTimeComboBox.ItemsSource = Enum.GetValues(typeof(ImpBlankingTime));
         }
 
         /// <summary>
@@ -495,6 +496,9 @@ namespace FentaTra
         /// </summary>
         private void CheckBoxStatus()
         {
+            mp_ModelView.ActiveRecord._TRVoltage.Included = _activeRecord._TRVoltage.Included;
+            mp_ModelView.ActiveRecord._TGVoltage.Included = _activeRecord._TGVoltage.Included;
+            mp_ModelView.ActiveRecord._RGVoltage.Included = _activeRecord._RGVoltage.Included;
             mp_ModelView.ActiveRecord._Resistance.Included = _activeRecord._Resistance.Included;
             mp_ModelView.ActiveRecord._LengthTest.Included = _activeRecord._LengthTest.Included;
             mp_ModelView.ActiveRecord._CapBalance._Included = _activeRecord._CapBalance._Included;
@@ -1026,7 +1030,7 @@ namespace FentaTra
                 MessageBox.Show("Value can not be empty", "EDIT VALUE");
             }
 
-            mp_ModelView.LongBalItems[iRow].MaxValue = editingElement.Text;
+            mp_ModelView.LossItems[iRow].MaxValue = editingElement.Text;
 
             if (colIndex == IndexOfMaxValue)
             {
@@ -1034,7 +1038,7 @@ namespace FentaTra
                 // accepted and 0.5 is rejected.
                 if (ValidateFloatString(editingElement.Text, -20, 0))
                 {
-                    _activeRecord._Loss.Pass = Convert.ToSingle(mp_ModelView.LongBalItems[0].MaxValue);
+                    _activeRecord._Loss.Pass = Convert.ToSingle(mp_ModelView.LossItems[0].MaxValue);
                 }
                 else
                 {

@@ -310,7 +310,7 @@ namespace FentaTra
                 }
                 catch (UnauthorizedAccessException ua)
                 {
-                    System.Windows.MessageBox.Show(ua.Message + Environment.NewLine + fileName + Environment.NewLine + "Please Ask admin for security right to access to folder");
+                    MessageBox.Show(ua.Message + Environment.NewLine + fileName + Environment.NewLine + "Please Ask admin for security right to access to folder");
                 }
                 catch (Exception ex)
                 {
@@ -446,15 +446,15 @@ namespace FentaTra
             }
             catch (ArgumentException AEx)
             {
-                System.Windows.MessageBox.Show(AEx.Message + " FrmXdslConfig-IniDslType Null");
+                MessageBox.Show(AEx.Message + " FrmXdslConfig-IniDslType Null");
             }
             catch (NullReferenceException NEx)
             {
-                System.Windows.MessageBox.Show(NEx.Message + " FrmXdslConfig-IniDslType Null");
+                MessageBox.Show(NEx.Message + " FrmXdslConfig-IniDslType Null");
             }
             catch (Exception ex)
             {
-                System.Windows.MessageBox.Show(ex.Message + " FrmXdslConfig-IniDslType Method ");
+                MessageBox.Show(ex.Message + " FrmXdslConfig-IniDslType Method ");
             }
         }
 

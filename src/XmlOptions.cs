@@ -105,7 +105,7 @@ namespace FentaTra
                     }
                     catch (UnauthorizedAccessException ex)
                     {
-                        System.Windows.MessageBox.Show(ex.Message);
+                        MessageBox.Show(ex.Message);
                     }
                     finally
                     {
@@ -159,7 +159,7 @@ namespace FentaTra
                 }
                 catch (UnauthorizedAccessException ex)
                 {
-                    System.Windows.MessageBox.Show(ex.Message);
+                    MessageBox.Show(ex.Message);
                 }
                 finally
                 {

@@ -50,9 +50,9 @@ namespace FentaTra {
         private MilalioTree tvLocalPC;
         private MilalioTree tvAutoScript;
         private TreeNode curSelNode;
-        private FedRecordView m_FedRecordView;
-        private FedAutoTestConfigView m_FedAutoTestConfigView;
-        private ElementHost m_ElementHost;
+        private dynamic m_FedRecordView;
+        private dynamic m_FedAutoTestConfigView;
+        private dynamic m_ElementHost;
         /// <summary>
         /// This value is static, so it is shared by every instance of the form. 1 selects the FED
         /// record view, 2 selects the FED autotest config view, and -1 means neither.
