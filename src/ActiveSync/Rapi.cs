@@ -129,7 +129,7 @@ namespace FentaTra.ActiveSync
         /// with a buffer of that length.
         /// </summary>
         [DllImport("rapi.dll", EntryPoint="CeRegQueryValueEx", CharSet=CharSet.Unicode, SetLastError=true)]
-        internal static extern int RegQueryValueEx(uint hKey, string lpValueName, int lpReserved, ref int lpType, byte[] lpData, ref int lpcbData);
+        internal static extern int RegQueryValueEx(uint hKey, string lpValueName, uint lpReserved, ref int lpType, byte[] lpData, ref int lpcbData);
         [DllImport("rapi.dll", EntryPoint="CeWriteFile", CharSet=CharSet.Unicode)]
         internal static extern int CeWriteFile(int hFile, byte[] lpBuffer, uint nNumberOfbytesToWrite, ref uint lpNumberOfbytesWritten, int lpOverlapped);
 

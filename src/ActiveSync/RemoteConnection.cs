@@ -309,7 +309,7 @@ namespace FentaTra.ActiveSync
             TimeSpan utcOffset = TimeZone.CurrentTimeZone.GetUtcOffset(dtNow);
             // Bias is the number of minutes added to local time to get UTC, so the sign of the
             // offset is flipped. At UTC-05:00 the offset is -300 minutes and Bias becomes 300.
-            skTimeInfo.Bias = Convert.ToUInt32((-utcOffset.TotalMinutes));
+            skTimeInfo.Bias = unchecked((UInt32)Convert.ToInt32(-utcOffset.TotalMinutes));
             // The name goes into a fixed 32-character field that includes the terminator, so the
             // marshaller cuts longer names short.
             skTimeInfo.StandardName = TimeZone.CurrentTimeZone.StandardName;
@@ -396,7 +396,7 @@ namespace FentaTra.ActiveSync
             Rapi.CeFindAllFiles(cDirectory, FAF_NAME | FAF_ATTRIBUTES, ref num_returned, ref pCE_FIND_DATA_ret);
 
             int cnt;
-            int listInc;
+            long listInc;
             Rapi.CE_FIND_DATA pCurrentbuffer;
             
 
@@ -406,7 +406,7 @@ namespace FentaTra.ActiveSync
             {
                 retList = new ArrayList();
                 cnt = (int)num_returned;
-                listInc = pCE_FIND_DATA_ret.ToInt32();
+                listInc = pCE_FIND_DATA_ret.ToInt64();
                 do
                 {
 
