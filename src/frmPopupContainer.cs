@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using FentaTra.DataStructure;
 using System.IO;
 using FentaTra.Forms;
+using OVT.DeviceMgr;
 
 namespace FentaTra
 {

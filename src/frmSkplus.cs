@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using System.Text;
 using System.Collections.Generic;
 using FentaTra.Forms;
+using OVT.DeviceMgr;
 
 namespace FentaTra
 {

@@ -180,7 +180,7 @@ static int map_wpath(const wchar16 *devpath, char *out, size_t cap)
     return map_path(u8, out, cap);
 }
 
-/* ---------------------------------------------------------------- session */
+/* ---------------------------------------------------------------- connection */
 
 EXPORT int32_t CeRapiInit(void)
 {
