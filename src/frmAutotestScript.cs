@@ -1613,7 +1613,7 @@ namespace FentaTra
             this.TestSelect.DefaultCellStyle = dataGridViewCellStyle3;
             this.TestSelect.FalseValue = "0";
             this.TestSelect.Frozen = true;
-            this.TestSelect.HeaderText = Strings_fr_FR_sec.IDS_Ve_REV;
+            this.TestSelect.HeaderText = Strings_en_US_sec.IDS_Ve_REV;
             this.TestSelect.Name = "TestSelect";
             this.TestSelect.TrueValue = "1";
             this.TestSelect.Width = 50;
