@@ -258,9 +258,8 @@ namespace FentaTra
             BridgeTapResult result = BridgeTapValue;
             float vp = BridgeTapVp;
 
-            // Source and destination are both PercentC, so this returns Vp unchanged. The call
-            // only gives a double in percent-of-c.
-            double newVp = ConvertCableVp(Vp, VpUnit.PercentC, VpUnit.PercentC);
+            // Vp is in the default unit; the distance is scaled by it as a fraction of c.
+            double newVp = ConvertCableVp(Vp, SidekickDesktopSettings.DefaultVpUnit, VpUnit.PercentC);
             string prefix = "";
             string lenString = "";
             // The sentinel takes priority over the result kind, so an unmeasured distance always

@@ -615,10 +615,9 @@ namespace FentaTra.DataStructure
 
         /// <summary>
         /// Reads one record from the stream start, including the version. The trailing fields were
-        /// added in later layouts and are read only while the Length property is larger than the
-        /// current position. With Length left at 0, none of them are read. Any exception, including
-        /// an out-of-range tone count, is reported in a message box and leaves the fields read so
-        /// far in place.
+        /// added in later layouts and are read only while the stream has bytes left. Any exception,
+        /// including an out-of-range tone count, is reported in a message box and leaves the fields
+        /// read so far in place.
         /// </summary>
         private void ReadSingleRecord(Stream input, BinaryReader reader)
         {
@@ -672,27 +671,27 @@ namespace FentaTra.DataStructure
 
                 // Each optional field is checked separately, so a record may end after any of
                 // them.
-                if (Length - input.Position > 0)
+                if (input.Length - input.Position > 0)
                 {
                     ModemStatus = reader.ReadString(ModemStatusLength);
                 }
 
-                if (Length - input.Position > 0)
+                if (input.Length - input.Position > 0)
                 {
                     Profile = reader.ReadString(ProfileLength);
                 }
 
-                if (Length - input.Position > 0)
+                if (input.Length - input.Position > 0)
                 {
                     PhyVer = reader.ReadString(RecordIdLength);
                 }
 
-                if (Length - input.Position > 0)
+                if (input.Length - input.Position > 0)
                 {
                     MeasureLengthString = reader.ReadString(MeasureLength);
                 }
 
-                if (Length - input.Position > 0)
+                if (input.Length - input.Position > 0)
                 {
                     LapseTime = reader.ReadInt32();
                 }

@@ -39,7 +39,7 @@ namespace FentaTra.TV220Record
             foreach (XElement node in query)
             {
                 temp = new TV220Event();
-                temp.EventLocation = Convert.ToSingle(node.Element("Location").Value);
+                temp.EventLocation = (float)node.Element("Location");
                 temp.EventType = (TV220EventType)Enum.Parse(typeof(TV220EventType), node.Element("EventType").Value);
                 // Element values must parse as the target types; a bad value or missing element
                 // throws.
