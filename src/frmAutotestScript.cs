@@ -7,7 +7,6 @@ namespace FentaTra
     using System.Drawing;
     using System.Windows.Forms;
     using FentaTra.SKDevices;
-    using FentaTra.SKWindow;
 
     /// <summary>
     /// Embedded editor page for one autotest script: a fixed grid of rows whose positions are
