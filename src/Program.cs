@@ -16,7 +16,7 @@ namespace FentaTra
             Application.SetCompatibleTextRenderingDefault(false);
             if (!ValidateDemo.IsValidDemo())
             {
-                MessageBox.Show("The trial period of this program has expired.", "Milalio® Record Manager",
+                MessageBox.Show("The trial period of this program has expired.", StringManager.GetString("IDS_SD_PROGRAMNAME"),
                     MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 return;
             }
