@@ -2879,13 +2879,13 @@ namespace FentaTra {
         }
 
         /// <summary>
-        /// This returns true when the path does not contain the fixed results folder. The
-        /// comparison is case-sensitive, so a differently cased path counts as external.
+        /// This returns true when the path does not contain the results folder (the Local PC
+        /// root). The comparison is case-sensitive, so a differently cased path counts as external.
         /// </summary>
         private bool IsExternalFileName(string fileName)
         {
-            string excludeFileName1 = "C:\\ProgramData\\Milalio Communications\\Milalio® Record Manager\\Sidekick Plus\\TestResults";
-            if (!fileName.Contains(excludeFileName1)) { return true; }
+            string excludeFileName1 = Path.GetFullPath(Utility.GetTestResultsDirSK());
+            if (!Path.GetFullPath(fileName).Contains(excludeFileName1)) { return true; }
 
             return false;
         }
