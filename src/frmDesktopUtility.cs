@@ -949,6 +949,11 @@ namespace FentaTra {
                     OpenEmtpyForm();
                 }
             }
+            catch (FileNotFoundException ex) {
+                // The FED views need WPF; where its assemblies are missing they cannot open.
+                MessageBox.Show(ex.Message);
+                OpenEmtpyForm();
+            }
             catch (Exception) {
                 // empty
             }
@@ -1296,7 +1301,12 @@ namespace FentaTra {
             }
 
             if (e.Name.ToLower().EndsWith(".spfv")) {
-                OpenFedConfigFile(e.Name, true);
+                try {
+                    OpenFedConfigFile(e.Name, true);
+                }
+                catch (FileNotFoundException ex) {
+                    MessageBox.Show(ex.Message);
+                }
             }
         }
 

@@ -104,12 +104,12 @@ namespace FentaTra
                 // "C:\Lists". Later list switches and saves rebuild file names from this folder,
                 // so a user or custom list must be loaded before those actions write anywhere
                 // sensible.
-                cableListPath = cableListName.Remove(cableListName.LastIndexOf("\\"));
+                cableListPath = System.IO.Path.GetDirectoryName(cableListName);
                 ConfigureForm(rcdUserList);
             }
             else if (cableListName.Contains(CUSTOM_CABLE_NAME))
             {
-                cableListPath = cableListName.Remove(cableListName.LastIndexOf("\\"));
+                cableListPath = System.IO.Path.GetDirectoryName(cableListName);
                 ConfigureForm(rcdCustomList);
             }
             else
