@@ -516,8 +516,8 @@ namespace FentaTra {
         private void OpenDSLConfig(string fileName)
         {
             this.fileName = fileName;
-            // Only profiles load here. When isProfile is false this method only records the file
-            // name.
+            // Profiles load in the xDSL profile form, the unit's DSLConfig.xml in the DSL
+            // configuration form.
             if (isProfile) {
                 if (m_XdslConfigFrm != null) {
                     m_XdslConfigFrm = null;
@@ -544,6 +544,14 @@ namespace FentaTra {
                     this.m_XdslConfigFrm.lblLockedStatus.Visible = false;
                     this.m_XdslConfigFrm.lblUnlockedStatus.Visible = false;
                 }
+            }
+            else {
+                this.m_DslConfigFrm = new frmDslConfiguration();
+                currentForm = this.m_DslConfigFrm.GetType();
+                this.pnlChild.Controls.Clear();
+                this.pnlChild.Controls.Add(this.m_DslConfigFrm);
+                this.m_DslConfigFrm.Show();
+                this.m_DslConfigFrm.LoadFromFile(fileName);
             }
         }
 
@@ -931,12 +939,11 @@ namespace FentaTra {
                         OpenDSL(fileName);
                     }
                 }
-                else if (fileName.ToLower().Contains("dlsconfig.xml")) {
-                    OpenDSLConfig(fileName);
-                    // isProfile is cleared after OpenDSLConfig returns. OpenDSLConfig reads
-                    // isProfile on entry, so the value left from the previous file decides what is
-                    // shown here.
+                else if (fileName.ToLower().Contains("dslconfig.xml")) {
+                    // isProfile is cleared before OpenDSLConfig, which reads it on entry, so the
+                    // value left from the previous file cannot open this one as a profile.
                     isProfile = false;
+                    OpenDSLConfig(fileName);
                 }
                 else if (fileName.ToLower().Contains(".xml") && XmlOptions.IsXdslProfile(fileName)) {
                     isProfile = true;
@@ -1090,11 +1097,10 @@ namespace FentaTra {
                 }
             }
             else if ((this.pnlChild.Controls[0] == this.m_XdslConfigFrm)) {
-                this.m_XdslConfigFrm.FileName = fileName;
-
+                // The form keeps its own file name: fileName already names the file selected next.
                 // Profiles outside the fixed results folder are saved with the save-as prompt
                 // (true). Profiles inside it are saved in place, and only when modified.
-                if (!IsExternalFileName(fileName)) {
+                if (!IsExternalFileName(this.m_XdslConfigFrm.FileName)) {
                     if (this.m_XdslConfigFrm != null && this.m_XdslConfigFrm.Modified) {
                         string msg = StringManager.GetString("IDS_SD_DSL_CONFIG") + " " + StringManager.GetString("IDS_SD_MODIFIED") + ".  " + StringManager.GetString("IDS_SAVE_CHANGES");
                         string title = StringManager.GetString("IDS_SD_DSL_CONFIG") + " " + StringManager.GetString("IDS_SD_MODIFIED");
@@ -2879,12 +2885,12 @@ namespace FentaTra {
         }
 
         /// <summary>
-        /// This returns true when the path does not contain the fixed results folder. The
+        /// This returns true when the path does not contain the results folder. The
         /// comparison is case-sensitive, so a differently cased path counts as external.
         /// </summary>
         private bool IsExternalFileName(string fileName)
         {
-            string excludeFileName1 = "C:\\ProgramData\\Milalio Communications\\Milalio® Record Manager\\Sidekick Plus\\TestResults";
+            string excludeFileName1 = Path.GetFullPath(Utility.GetTestResultsDirSK());
             if (!fileName.Contains(excludeFileName1)) { return true; }
 
             return false;

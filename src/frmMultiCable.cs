@@ -127,6 +127,8 @@ namespace FentaTra
 
                 // recorded only when the file exists; SaveMultiCable writes back to it
                 this.multiCableFileName = fileName;
+                // a file just read has no changes, whatever the grid reported while it was set up
+                this.dataModified = false;
                 LoadData(File.ReadAllText(fileName));
             }
             catch (Exception)

@@ -77,6 +77,8 @@ namespace FentaTra
                 // The name is kept only for a file that exists. LoadData never sets it, so
                 // text-loaded data has no save target.
                 pbfileName = fileName;
+                // a file just read has no changes, whatever the grid reported while it was set up
+                dataModified = false;
 
                 System.IO.FileStream file = new System.IO.FileStream(
                     fileName, System.IO.FileMode.Open, System.IO.FileAccess.Read);

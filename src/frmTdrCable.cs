@@ -111,9 +111,9 @@ namespace FentaTra
             if (dgvTdrCable.Rows.Count > 0)
             {
                 // The last data row is the reserved custom cable that SaveTdrCable appends. It is
-                // taken into CustomGauge/CustomVOP and removed from the grid. The -1 assumes the
+                // taken into CustomGauge/CustomVOP and removed from the grid. The -2 assumes the
                 // grid's trailing new-entry row is the last row.
-                int customRow = dgvTdrCable.Rows.GetLastRow(DataGridViewElementStates.None) - 1;
+                int customRow = dgvTdrCable.Rows.Count - 2;
                 CustomGauge = dgvTdrCable.Rows[customRow].Cells[1].Value.ToString();
                 CustomVOP = dgvTdrCable.Rows[customRow].Cells[2].Value.ToString();
                 dgvTdrCable.Rows.RemoveAt(customRow);
@@ -137,6 +137,8 @@ namespace FentaTra
                     return;
                 }
                 tdrCableFileName = fileName;
+                // a file just read has no changes, whatever the grid reported while it was set up
+                dataModified = false;
 
                 FileStream fsFile = new FileStream(fileName, FileMode.Open, FileAccess.Read);
 
@@ -163,7 +165,7 @@ namespace FentaTra
                 }
                 if (dgvTdrCable.Rows.Count > 0)
                 {
-                    int customRow = dgvTdrCable.Rows.GetLastRow(DataGridViewElementStates.None) - 1;
+                    int customRow = dgvTdrCable.Rows.Count - 2;
                     CustomGauge = dgvTdrCable.Rows[customRow].Cells[1].Value.ToString();
                     CustomVOP = dgvTdrCable.Rows[customRow].Cells[2].Value.ToString();
                     dgvTdrCable.Rows.RemoveAt(customRow);
@@ -212,7 +214,7 @@ namespace FentaTra
                     {
                         tmpGauge = dgvTdrCable.Rows[i].Cells[1].EditedFormattedValue.ToString();
                     }
-                    if (dgvTdrCable.Rows[i].Cells[2].EditedFormattedValue != null)
+                    if (!string.IsNullOrEmpty(dgvTdrCable.Rows[i].Cells[2].EditedFormattedValue as string))
                     {
                         // Vp is saved as a fraction of c with '.' as the decimal separator,
                         // whatever the locale, so LoadTdrCable can read it back.

@@ -164,8 +164,8 @@ namespace FentaTra.Forms
         public void SaveToFile()
         {
             string dsltype = string.Empty;
-            string lockValue = string.Empty;
-            string cBuff = string.Empty;
+            string lockValue = null;
+            string cBuff = null;
             
             try
             {
@@ -173,8 +173,8 @@ namespace FentaTra.Forms
                     return;
 
                 // Locked, name and type are read before FileMode.Create truncates the file,
-                // because record.Write does not keep them. Other paths leave these values as empty
-                // strings, not null.
+                // because record.Write does not keep them. Other paths leave these values null, so
+                // no profile elements are added to them.
                 if (fileName.ToLower().Contains("xdsl_profiles"))
                 {
                     XDocument doc = LoadXml(fileName);
