@@ -1752,7 +1752,7 @@ namespace FentaTra {
                 TreeNode tn = tvLocalPC.SelectedNode;
                 // The root node titled "Local Data" means nothing in the tree is selected, so
                 // printing falls back to the file last chosen in the Open dialog.
-                if (tn.Text != "Local Data") {
+                if (tn != null && tn.Text != "Local Data") {
                     if (tn != null && tn.Tag != null && this.pnlChild.Controls.Count > 0) {
                         PrintCurrentTestRecord(this.pnlChild.Controls[0].GetType().Name);
                     }
@@ -1801,6 +1801,7 @@ namespace FentaTra {
                 FileInfo fi = new FileInfo(tagStr);
                 if (fi.Exists) {
                     fi.Delete();
+                    currentForm = null;
                     OpenEmtpyForm();
 
                     if (outlookNavigatePane.SelectedButton == nvbLocalPC) {
