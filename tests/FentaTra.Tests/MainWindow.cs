@@ -105,14 +105,17 @@ namespace FentaTra.Tests
         /// </summary>
         public void SelectLocal(string path, DialogResult answer = DialogResult.Cancel)
         {
-            Select(Get<MilalioTree>("tvLocalPC"), path);
-            Call("tvLocalPC_TreeSelection", answer, this, new MilalioTreeArg(path));
+            Call("tvLocalPC_TreeSelection", answer, this, new MilalioTreeArg(Select(Get<MilalioTree>("tvLocalPC"), path)));
         }
 
-        public static void Select(MilalioTree tree, string path)
+        /// <summary>
+        /// Selects the node of the path and gives the path as the tree reports it.
+        /// </summary>
+        public static string Select(MilalioTree tree, string path)
         {
             tree.RefreshTreeView();
             tree.SelectedNode = Find(tree.Nodes, path);
+            return tree.SelectedNode?.Tag as string ?? path;
         }
 
         private static TreeNode Find(TreeNodeCollection nodes, string path)

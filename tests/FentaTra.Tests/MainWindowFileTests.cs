@@ -40,11 +40,11 @@ namespace FentaTra.Tests
             return path;
         }
 
-        private static float Stress(string path)
+        private static AutoTestConfig Saved(string path)
         {
             var config = new AutoTestConfig();
             config.LoadConfig(path);
-            return config.StressThreshold;
+            return config;
         }
 
         private static void ShowScripts(MainWindow w)
@@ -54,8 +54,7 @@ namespace FentaTra.Tests
 
         private static void ClickScript(MainWindow w, string path, DialogResult answer = DialogResult.Cancel)
         {
-            MainWindow.Select(w.Get<MilalioTree>("tvAutoScript"), path);
-            w.Call("tvAutoScript_TreeSelection", answer, w, new MilalioTreeArg(path));
+            w.Call("tvAutoScript_TreeSelection", answer, w, new MilalioTreeArg(MainWindow.Select(w.Get<MilalioTree>("tvAutoScript"), path)));
         }
 
         /// <summary>
@@ -142,10 +141,11 @@ namespace FentaTra.Tests
 
                 EditCell(w, "33", "55");
                 w.Call("mnuFileSave_Click", w, EventArgs.Empty);
-                Assert.Equal(55f, Stress(path));
+                Assert.Equal(55f, Saved(path).StressThreshold);
+                Assert.Equal("usrA" + id, Saved(path).ScriptName);
 
                 Call(w, "mnuFileSaveAs_Click", Type("B" + id), w, EventArgs.Empty);
-                Assert.Equal(55f, Stress(copy));
+                Assert.Equal(55f, Saved(copy).StressThreshold);
                 Assert.Contains(w.Get<MilalioTree>("tvAutoScript").Nodes[0].Nodes.Cast<TreeNode>(), n => n.Text == Path.GetFileName(copy));
 
                 // the script's text is what goes to the printer
@@ -165,7 +165,7 @@ namespace FentaTra.Tests
             {
                 ShowScripts(w);
                 Call(w, "mnuFileNew_Click", Type("N" + id), w, EventArgs.Empty);
-                Assert.Equal(new AutoTestConfig().StressThreshold, Stress(path));
+                Assert.Equal(new AutoTestConfig().StressThreshold, Saved(path).StressThreshold);
                 Assert.Equal("usrN" + id, Assert.IsType<frmAutotestScript>(w.Child).CurrentRecord.ScriptName);
 
                 MainWindow.Select(w.Get<MilalioTree>("tvAutoScript"), path);
@@ -187,7 +187,7 @@ namespace FentaTra.Tests
                 EditCell(w, "33", "44");
                 ClickScript(w, other, DialogResult.Yes);
                 Assert.Single(w.Dialogs);
-                Assert.Equal(44f, Stress(path));
+                Assert.Equal(44f, Saved(path).StressThreshold);
             }
         }
 
@@ -203,7 +203,7 @@ namespace FentaTra.Tests
                 EditCell(w, "33", "55");
                 w.Call("mnuFileSave_Click", DialogResult.Cancel, w, EventArgs.Empty);
                 Assert.Single(w.Dialogs);
-                Assert.Equal(33f, Stress(path));
+                Assert.Equal(33f, Saved(path).StressThreshold);
             }
         }
 
