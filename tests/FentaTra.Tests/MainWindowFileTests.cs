@@ -86,13 +86,18 @@ namespace FentaTra.Tests
         /// </summary>
         private static void Call(MainWindow w, string method, Action<Form> answer, params object[] args)
         {
-            var answered = new HashSet<Form>();
+            // a dialog still open a second after its answer (it was not ready yet) is answered again
+            var answered = new Dictionary<Form, DateTime>();
             var timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != w.Form && f.Modal && answered.Add(f)).ToList())
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != w.Form && f.Modal).ToList())
                 {
-                    w.Dialogs.Add(f.GetType().Name);
+                    if (!answered.TryGetValue(f, out DateTime at))
+                        w.Dialogs.Add(f.GetType().Name);
+                    else if (DateTime.Now - at < TimeSpan.FromSeconds(1))
+                        continue;
+                    answered[f] = DateTime.Now;
                     answer(f);
                 }
             };
@@ -244,6 +249,8 @@ namespace FentaTra.Tests
                 new AutoTestRecord { TestId = "R" + id, TestDate = DateTime.Today, ScriptName = "S" }.WriteAutotestRecordToFile(path);
                 new AutoTestRecord { TestId = "D" + id, TestDate = DateTime.Today, ScriptName = "S" }.WriteAutotestRecordToFile(other);
 
+                // Mono's dialog otherwise starts in the folder it last used, which may be gone
+                w.Get<OpenFileDialog>("openSkData").InitialDirectory = w.Folder;
                 Call(w, "mnuFileOpen_Click", Type(path, "Open"), w, EventArgs.Empty);
                 Assert.Equal("R" + id, Assert.IsType<frmAutoTest>(w.Child).CurrentRecord.TestId);
 
