@@ -185,25 +185,35 @@ namespace OVT.DeviceMgr
             {
                 return;
             }
-            string unitDir = SaveUnitInfo();
-            string groupDir = Path.Combine(unitDir, file.GroupName);
-            Directory.CreateDirectory(groupDir);
-            bool ok = CopyFromDevice(file.DeviceFilePath, Path.Combine(groupDir, file.Name));
-            Status(ok ? "IDS_SD_COPY_SUCCESSFUL" : "IDS_SD_COPY_FAILED");
+            CopyRecord(file, SaveUnitInfo());
         }
 
         /// <summary>
         /// Copies the records of a group, or all records when nodeText names no group (the
-        /// device's root node).
+        /// device's root node). The unit's info is saved once for all of them.
         /// </summary>
         public void CopyAllRecords(string nodeText)
         {
             List<DeviceFileInfo> list = fileList;
             List<DeviceFileInfo> group = list.Where(f => f.GroupName == nodeText).ToList();
-            foreach (DeviceFileInfo file in (group.Count > 0 ? group : list))
+            List<DeviceFileInfo> files = group.Count > 0 ? group : list;
+            if (files.Count == 0 || state != SkConnectionState.SkConnected)
             {
-                CopyTestRecords(file);
+                return;
             }
+            string unitDir = SaveUnitInfo();
+            foreach (DeviceFileInfo file in files)
+            {
+                CopyRecord(file, unitDir);
+            }
+        }
+
+        private void CopyRecord(DeviceFileInfo file, string unitDir)
+        {
+            string groupDir = Path.Combine(unitDir, file.GroupName);
+            Directory.CreateDirectory(groupDir);
+            bool ok = CopyFromDevice(file.DeviceFilePath, Path.Combine(groupDir, file.Name));
+            Status(ok ? "IDS_SD_COPY_SUCCESSFUL" : "IDS_SD_COPY_FAILED");
         }
 
         /// <summary>
