@@ -122,7 +122,7 @@ namespace FentaTra
         LengthUnit tdrShortUnit;
         UInt16 tdrShortTraceSize;
         /// <summary>
-        /// The buffer has a fixed 4096 entries. SaveData writes all of them, while the loaders fill
+        /// The buffer has a fixed 4096 entries. SaveData writes the first 320, while the loaders fill
         /// only as many as the file holds and leave the rest as they were.
         /// </summary>
         int[] tdrShortData = new int[4096];
@@ -2019,10 +2019,9 @@ namespace FentaTra
                     bw.Write((float)tdrShortVp);
                     // The unit is written as 2 bytes, so the enum value must fit in a short.
                     bw.Write((short)((int)tdrShortUnit));
-                    // Writes the whole 4096-entry array as 4-byte ints, however many samples were
-                    // captured.
-                    for (int i = 0; i < tdrShortData.Length; i++)
-                        bw.Write((int)tdrShortData[i]);
+                    // 320 unsigned 16-bit samples, as the reader of this layout takes them.
+                    for (int i = 0; i < 320; i++)
+                        bw.Write((ushort)tdrShortData[i]);
                 }
 
                 // long TDR trace
@@ -2033,8 +2032,8 @@ namespace FentaTra
                     bw.Write((float)tdrLongMaxX);
                     bw.Write((float)tdrLongVp);
                     bw.Write((short)((int)tdrLongUnit));
-                    for (int i = 0; i < tdrLongData.Length; i++)
-                        bw.Write((int)tdrLongData[i]);
+                    for (int i = 0; i < 320; i++)
+                        bw.Write((ushort)tdrLongData[i]);
                 }
 
                 // Bridge Tap
@@ -2049,8 +2048,8 @@ namespace FentaTra
 
                     if (bridgeTapTraceAvailable == 1)
                     {
-                        for (int i = 0; i < bridgeTapData.Length; i++)
-                            bw.Write((int)bridgeTapData[i]);
+                        for (int i = 0; i < 4000; i++)
+                            bw.Write((ushort)bridgeTapData[i]);
                     }
                 }
             }

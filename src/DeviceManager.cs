@@ -116,7 +116,7 @@ namespace OVT.DeviceMgr
         }
 
         /// <summary>
-        /// A unit already docked is reported before this returns.
+        /// A unit already docked is reported by the notifier once listening has begun.
         /// </summary>
         public bool StartListening()
         {
@@ -349,6 +349,7 @@ namespace OVT.DeviceMgr
                 if (!read || (sysInfo.Name != "Sidekick" && sysInfo.Name != "SidekickPlus" && sysInfo.Name != "CableScoutTV220"))
                 {
                     SetState(SkConnectionState.SkNotSupported, SidekickConnecting);
+                    Status("IDS_SD_READY");
                     return;
                 }
 

@@ -285,6 +285,8 @@ namespace FentaTra
                     }
                     fileName = saveFileName;
                 }
+                else
+                    return;
             }
             // The raw XML fields held by the form are copied into the record before writing, so
             // changes from the type combo and bonding combo reach the file. The file name is

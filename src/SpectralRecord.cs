@@ -363,8 +363,8 @@ namespace FentaTra {
         /// </summary>
         /// <returns> The values of the spectral record in a string format </returns>
         public string CsvString() {
-            // Rows are CRLF-separated "label,value" pairs. The index rows run from 0 to Length - 1
-            // and read Data, so Data must hold at least Length values or this throws. Values use
+            // Rows are CRLF-separated "label,value" pairs. The index rows run over the values Data
+            // holds (Length / ArrayCount of them for version 2). Values use
             // the ".##" format, e.g. 0.456 gives ".46" and 12 gives "12".
             System.Text.StringBuilder sb = new System.Text.StringBuilder();
             sb.Append(
@@ -389,7 +389,7 @@ namespace FentaTra {
             sb.Append("\r\n");
             sb.Append(
                 string.Format("{0},{1}\r\n", StringManager.GetString("IDS_SD_INDEX"), StringManager.GetString("IDS_HDR_VAL")));
-            for (int i = 0; i < length; i++) {
+            for (int i = 0; i < fData.Length; i++) {
                 sb.Append(
                     string.Format("{0},{1:.##}\r\n", i, fData[i]));
             }
@@ -401,7 +401,7 @@ namespace FentaTra {
         /// <returns> The values of the spectral record in a string format </returns>
         public override string ToString() {
             // Same content as CsvString laid out as fixed-width text, with labels left-aligned in
-            // 30 columns. It has the same precondition that Data holds at least Length values.
+            // 30 columns.
             System.Text.StringBuilder sb = new System.Text.StringBuilder();
             sb.Append("\r\n");
             sb.Append("=========================================================================\r\n");
@@ -427,7 +427,7 @@ namespace FentaTra {
             sb.Append("-------------------------------------------------------------------------\r\n");
             sb.Append(
                 string.Format("{0,10} {1,10}\r\n", StringManager.GetString("IDS_SD_INDEX"), StringManager.GetString("IDS_HDR_VAL")));
-            for (int i = 0; i < length; i++) {
+            for (int i = 0; i < fData.Length; i++) {
                 sb.Append(
                     string.Format("{0,10} {1:.##,10}\r\n", i, fData[i]));
             }

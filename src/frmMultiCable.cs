@@ -65,10 +65,14 @@ namespace FentaTra
                     {
                         DataGridViewCell cell = dgvMultiCable.Rows[row].Cells[2];
                         double length;
-                        if (cell.Value != null && ParseNumber(cell.Value.ToString(), out length))
-                        {
-                            cell.Value = SidekickDesktopSettings.ConvertFromLength(length, this.shownLengthUnit).ToString("0.#", CultureInfo.InvariantCulture);
-                        }
+                        // the unrounded length while the cell still shows it, else the typed text
+                        if (cell.Tag is double && cell.Value != null && ((double)cell.Tag).ToString("0.#", CultureInfo.InvariantCulture) == cell.Value.ToString())
+                            length = (double)cell.Tag;
+                        else if (cell.Value == null || !ParseNumber(cell.Value.ToString(), out length))
+                            continue;
+                        length = SidekickDesktopSettings.ConvertFromLength(length, this.shownLengthUnit);
+                        cell.Tag = length;
+                        cell.Value = length.ToString("0.#", CultureInfo.InvariantCulture);
                     }
                     this.shownLengthUnit = unit;
                 }
@@ -161,11 +165,12 @@ namespace FentaTra
                 }
 
                 String length = "";
-                double value;
+                double value = 0;
                 if (fields.Length > 2 && ParseNumber(fields[2], out value))
                 {
                     LengthUnit unit = (fields.Length > 3 && fields[3].Equals(EnumDescription.GetDescription(LengthUnit.Mt), StringComparison.InvariantCultureIgnoreCase)) ? LengthUnit.Mt : LengthUnit.Ft;
-                    length = SidekickDesktopSettings.ConvertFromLength(value, unit).ToString("0.#", CultureInfo.InvariantCulture);
+                    value = SidekickDesktopSettings.ConvertFromLength(value, unit);
+                    length = value.ToString("0.#", CultureInfo.InvariantCulture);
                 }
 
                 int rowIndex = this.dgvMultiCable.Rows.Add();
@@ -176,6 +181,8 @@ namespace FentaTra
                     this.dgvMultiCable.Rows[rowIndex].Cells[1].Value = fields[1];
                 }
                 this.dgvMultiCable.Rows[rowIndex].Cells[2].Value = length;
+                // the unrounded length, which a change of the length unit converts
+                this.dgvMultiCable.Rows[rowIndex].Cells[2].Tag = value;
             }
         }
 

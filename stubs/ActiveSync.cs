@@ -24,8 +24,8 @@ namespace FentaTra.ActiveSync
         public event DisconnectHandler Disconnect;
 
         /// <summary>
-        /// Raises Active at once, on the calling thread, when the device is already there; later
-        /// changes are raised from a background thread that checks about once a second. A second
+        /// Changes are raised from a background thread that checks about once a second; a device
+        /// already there is reported by its first check, after the caller has gone on. A second
         /// call while listening does nothing.
         /// </summary>
         public void BeginListen()
@@ -39,11 +39,7 @@ namespace FentaTra.ActiveSync
                 stop = new ManualResetEvent(false);
             }
 
-            present = DevicePresent();
-            if (present && Active != null)
-            {
-                Active();
-            }
+            present = false;
 
             Thread watcher = new Thread(Watch);
             watcher.IsBackground = true;

@@ -1123,8 +1123,8 @@ namespace FentaTra.Forms
 
         /// <summary>
         /// Both lines use the same x offset of 160, so line 2 is placed below line 1 rather than
-        /// beside it. The method moves r down 160 itself for that reason. rowCnt 9 allows the
-        /// header row plus at most 7 bands.
+        /// beside it. The method moves r down 160 itself for that reason. The table has the
+        /// header row plus a row per band.
         /// </summary>
         private void DrawBandStatus(Graphics g, ref Rectangle r, int index)
         {
@@ -1157,7 +1157,7 @@ namespace FentaTra.Forms
             // Five columns: the band name takes the rest of the width, then LATN and SATN at 50
             // each, then SNR margin and power at 75 each.
             int[] colWidths = new int[5] { 0, 50, 50, 75, 75 };
-            DrawDataGrid(g, ref newRect, 9, colWidths, new FillGrid(FillBandStatusGrid));
+            DrawDataGrid(g, ref newRect, _bondedModemDslRecord.DslRecords[index].BandStatusCount + 2, colWidths, new FillGrid(FillBandStatusGrid));
 
             r.Y += 160;
             r.Height -= 160;
@@ -1474,8 +1474,7 @@ namespace FentaTra.Forms
             string[] row = new string[] { StringManager.GetString("IDS_DSL_BAND"), "LATN", "SATN", StringManager.GetString("IDS_DSL_SNR_MARGIN"), StringManager.GetString("IDS_DSL_POWER") };
             DrawDataRow(g, r, yPos[1], r.Top, row, colWidths, Color.Black);
             
-            // Rows follow BandStatusCount for the current index. yPos has 9 entries here, so a
-            // record with more than 7 bands would read past the array at yPos[i + 2].
+            // Rows follow BandStatusCount for the current index.
             for (int i = 0; i < _bondedModemDslRecord.DslRecords[index].BandStatusCount;i++ )
             {
                 DslBandStatusRecord rec= _bondedModemDslRecord.DslRecords[index][i];

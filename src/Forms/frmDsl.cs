@@ -687,8 +687,8 @@ namespace FentaTra.Forms
             }
 
             int[] colWidths = { 0, 50, 50, 100, 75};
-            // 9 lines make 8 rows: one header row plus the band rows.
-            DrawDataGrid(g, ref newRect, 9, colWidths, FillBandStatusGrid);
+            // One line more than rows: one header row plus a row per band.
+            DrawDataGrid(g, ref newRect, Record.BandStatusCount + 2, colWidths, FillBandStatusGrid);
 
             // Unlike the showtime and failure blocks, this one advances the caller's r past
             // itself.

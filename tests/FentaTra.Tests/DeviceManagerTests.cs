@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -14,6 +15,7 @@ namespace FentaTra.Tests
     {
         private readonly string device = Path.Combine(Path.GetTempPath(), "device-" + Guid.NewGuid().ToString("N"));
         private readonly string serial = "T" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        private readonly ConcurrentQueue<string> statuses = new ConcurrentQueue<string>();
 
         private string Files
         {
@@ -42,7 +44,12 @@ namespace FentaTra.Tests
             }
             Environment.SetEnvironmentVariable("RAPI_DEVICE_DIR", device);
             DeviceManager dm = new DeviceManager();
+            dm.SidekickStatusChange += status => statuses.Enqueue(status);
             Assert.True(dm.StartListening());
+            // the notifier reports the unit from its watcher; retrieving its data ends with a status
+            for (int i = 0; i < 100 && statuses.Count < 2; i++)
+                Thread.Sleep(100);
+            Assert.Equal(2, statuses.Count);
             return dm;
         }
 
@@ -137,6 +144,7 @@ namespace FentaTra.Tests
         public void UnknownUnitIsNotSupported()
         {
             Assert.Equal(SkConnectionState.SkNotSupported, Connect("PocketPC", "").ConnectionState);
+            Assert.Equal(StringManager.GetString("IDS_SD_READY"), statuses.Last());
         }
 
         [Fact]

@@ -82,6 +82,18 @@ namespace FentaTra.Tests
             Assert.True(done());
         }
 
+        /// <summary>
+        /// Starts the window with the unit docked: the notifier reports the unit once the window
+        /// runs, and the pane caption then says it is connected.
+        /// </summary>
+        private static MainWindow Started()
+        {
+            var w = new MainWindow();
+            NavigateBarButton pane = w.Get<NavigateBarButton>("nvbSidekick");
+            Until(() => pane.Caption == StringManager.GetString("IDS_SD_SIDEKICK") + " - " + StringManager.GetString("IDS_DIAL_CON"));
+            return w;
+        }
+
         private static void Show(MainWindow w, string button)
         {
             w.Get<NavigateBar>("outlookNavigatePane").SelectedButton = w.Get<NavigateBarButton>(button);
@@ -173,7 +185,7 @@ namespace FentaTra.Tests
         public void DeviceInfoShowsTheUnitsVersions()
         {
             Dock("SidekickPlus", true);
-            using (var w = new MainWindow())
+            using (var w = Started())
             {
                 w.Call("OnSidekickConnectedDevice", null, EventArgs.Empty);
                 string shown = Assert.Single(w.Dialogs);
@@ -187,7 +199,7 @@ namespace FentaTra.Tests
         public void SyncClockSetsTheUnitsClock()
         {
             Dock("SidekickPlus", true);
-            using (var w = new MainWindow())
+            using (var w = Started())
             {
                 w.Call("OnSidekickSyncClock", null, EventArgs.Empty);
                 Assert.DoesNotContain(StringManager.GetString("IDS_SD_ERR_SETTING_TIME"), Assert.Single(w.Dialogs));
@@ -199,7 +211,7 @@ namespace FentaTra.Tests
         public void DevicePageListsTheUnitsRecords()
         {
             Dock("SidekickPlus", true, "AutoTest/a.atrv", "TDR/b.tdr", "Settings/PhoneBook.txt");
-            using (var w = new MainWindow())
+            using (var w = Started())
             {
                 Page(w, null);
                 Assert.Equal(StringManager.GetString("IDS_SD_SKPLUS_DEVICE"), Find<TreeView>(w.Child, "trView").Nodes[0].Text);
@@ -211,7 +223,7 @@ namespace FentaTra.Tests
         public void RecordsCopyToThePcOneAGroupOrAll()
         {
             Dock("SidekickPlus", true, "AutoTest/a.atr", "AutoTest/b.atr", "TDR/c.tdr");
-            using (var w = new MainWindow())
+            using (var w = Started())
             {
                 Invoke(Page(w, "a.atr"), "cmnuCopyRecord_Click");
                 Assert.Equal(new[] { Path.Combine("AutoTest", "a.atr") }, Copied());
@@ -229,7 +241,7 @@ namespace FentaTra.Tests
         public void DeleteOnTheUnitLeavesThePageWithoutTheRecord()
         {
             Dock("SidekickPlus", true, "TDR/t.tdr", "TDR/u.tdr");
-            using (var w = new MainWindow())
+            using (var w = Started())
             {
                 Invoke(Page(w, "t.tdr"), "cmnuDeleteRecord_Click");
                 Assert.Equal(new[] { "u.tdr" }, Directory.GetFiles(OnUnit("TDR")).Select(Path.GetFileName));
@@ -241,7 +253,7 @@ namespace FentaTra.Tests
         public void RefreshListsRecordsNewOnTheUnit()
         {
             Dock("SidekickPlus", true, "AutoTest/a.atr");
-            using (var w = new MainWindow())
+            using (var w = Started())
             {
                 Page(w, null);
                 Dock("SidekickPlus", true, "Spectrum/s.spt");
@@ -254,7 +266,7 @@ namespace FentaTra.Tests
         public void Tv220BackupAsksForTheSerialAndRestores()
         {
             Dock("CableScoutTV220", false, "Cables/UserCables.lst");
-            using (var w = new MainWindow())
+            using (var w = Started())
             {
                 Invoke(Page(w, null), "backupToolStripMenuItem_Click", d => Find<TextBox>(d, "txtSerialNumber").Text = serial);
                 string backup = Path.Combine(UnitDir, "Backups", "UserCables.lst");
@@ -277,7 +289,7 @@ namespace FentaTra.Tests
         public void DownloadsSendScriptSettingsProfileAndCableList()
         {
             Dock("SidekickPlus", true);
-            using (var w = new MainWindow())
+            using (var w = Started())
             {
                 new AutoTestConfig { ScriptName = "S" }.SaveConfig(script);
                 Show(w, "nvbAutotestConfig");

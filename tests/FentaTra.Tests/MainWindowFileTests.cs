@@ -84,7 +84,7 @@ namespace FentaTra.Tests
         /// Calls a handler of the window; each modal dialog it opens is handed to answer, which
         /// closes it as a user would.
         /// </summary>
-        private static void Call(MainWindow w, string method, Action<Form> answer, params object[] args)
+        internal static void Call(MainWindow w, string method, Action<Form> answer, params object[] args)
         {
             // a dialog still open a second after its answer (it was not ready yet) is answered again
             var answered = new Dictionary<Form, DateTime>();
@@ -117,7 +117,7 @@ namespace FentaTra.Tests
         /// Types the text into the box that has the focus and presses the dialog's OK button (the
         /// one named by button where the dialog has no default); message boxes are answered OK.
         /// </summary>
-        private static Action<Form> Type(string text, string button = null)
+        internal static Action<Form> Type(string text, string button = null)
         {
             return f =>
             {

@@ -1,6 +1,9 @@
 using System;
+using System.Drawing;
+using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using FentaTra.DataStructure;
@@ -20,9 +23,9 @@ namespace FentaTra.Tests
             return b;
         }
 
-        private static DslRecord Dsl(ushort version)
+        private static DslRecord Dsl(ushort version, DslRecord.ModemType type)
         {
-            var rec = new DslRecord { Version = version, Type = DslRecord.ModemType.VDSL, DateTime = new DateTime(2021, 3, 4) };
+            var rec = new DslRecord { Version = version, Type = type, DateTime = new DateTime(2021, 3, 4) };
             rec.BitsPerTone = rec.Snr = rec.Hlog = rec.Qln = Enumerable.Range(0, 512).Select(i => (double)(i % 12)).ToArray();
             rec.DownStreamShowtime.LinkRate = 24576;
             rec.ModemVersion = rec.VendorId = rec.ModemStatus = rec.Profile = "17a";
@@ -83,8 +86,10 @@ namespace FentaTra.Tests
                     bw.Write((ushort)3); bw.Write(new byte[560]);
                     break;
                 case ".dsl":
-                    // A bonded file holds two lines, each ending after its trailing fields.
-                    foreach (DslRecord rec in name.StartsWith("bonded") ? new[] { Dsl(0x105), Dsl(0x105) } : new[] { Dsl(4) })
+                    // A bonded file holds two lines, each ending after its trailing fields; the views
+                    // print the band table of a bonded VDSL and of a single ADSL line.
+                    var vdsl = DslRecord.ModemType.VDSL;
+                    foreach (DslRecord rec in name.StartsWith("bonded") ? new[] { Dsl(0x105, vdsl), Dsl(0x105, vdsl) } : new[] { Dsl(4, DslRecord.ModemType.ADSL) })
                     {
                         var ms = new MemoryStream();
                         rec.Write(ms);
@@ -99,6 +104,21 @@ namespace FentaTra.Tests
             }
             File.WriteAllBytes(file, ((MemoryStream)bw.BaseStream).ToArray());
             return file;
+        }
+
+        /// <summary>
+        /// Draws the first page of the view's print job on a bitmap, as the print document does.
+        /// </summary>
+        private static void PrintFirstPage(Control view)
+        {
+            using (var page = new Bitmap(850, 1100))
+            using (Graphics g = Graphics.FromImage(page))
+            {
+                view.GetType().GetField("printingPage", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(view, 1);
+                var args = new PrintPageEventArgs(g, new Rectangle(50, 50, 750, 1000), new Rectangle(0, 0, 850, 1100), new PageSettings());
+                view.GetType().GetMethod("dsl_Print", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { view, args });
+                Assert.True(args.HasMorePages);
+            }
         }
 
         private static bool Shows(MainWindow w, string text)
@@ -141,11 +161,13 @@ namespace FentaTra.Tests
                 w.SelectLocal(single);
                 Assert.IsType<Forms.frmDsl>(w.Child);
                 Assert.True(Shows(w, "24576"));
+                PrintFirstPage(w.Child);
 
                 w.SelectLocal(bonded);
                 Assert.IsType<Forms.frmBondedModem>(w.Child);
                 // the two lines' rates summed
                 Assert.True(Shows(w, "49152"));
+                PrintFirstPage(w.Child);
             }
         }
 

@@ -147,6 +147,13 @@ namespace FentaTra.Tests
                 DataGridView grid = Find<DataGridView>(w.Child, "dgvMultiCable");
                 Assert.Equal(new[] { "24AWG Cu Pair", "26AWG Cu Pair" }, ((DataGridViewComboBoxColumn)grid.Columns[1]).Items.Cast<string>());
                 Type(grid, 1, 2, "950");
+                // the lengths follow the desktop length unit, and come back as they were
+                foreach (LengthUnit unit in new[] { LengthUnit.Mt, LengthUnit.Ft })
+                {
+                    SettingsTests.UseUnits(VpUnit.PercentC, len: unit);
+                    w.Call("mnuConfigDesktop_Click", DialogResult.OK, null, EventArgs.Empty);
+                    Assert.Equal(unit == LengthUnit.Mt ? "365.8" : "1200", grid.Rows[0].Cells[2].Value);
+                }
                 Save(w);
                 Assert.Equal(new[] { "Route 1,24AWG Cu Pair,1200,ft", "Route 1,26AWG Cu Pair,950,ft" }, File.ReadAllLines(file));
             }
@@ -178,7 +185,11 @@ namespace FentaTra.Tests
                 w.SelectLocal(file);
                 Assert.IsType<FrmXdslConfig>(w.Child);
                 Find<TextBox>(w.Child, "ping").Text = "10.1.2.3";
-                w.Call("cmnuLocalPC_Save_Click", null, EventArgs.Empty);
+                // File, Save asks where to save the profile: Cancel writes nothing
+                byte[] before = File.ReadAllBytes(file);
+                w.Call("mnuFileSave_Click", DialogResult.Cancel, null, EventArgs.Empty);
+                Assert.Equal(before, File.ReadAllBytes(file));
+                MainWindowFileTests.Call(w, "mnuFileSave_Click", MainWindowFileTests.Type(file, "Save"), null, EventArgs.Empty);
                 Assert.Equal("10.1.2.3", Utility.XmlToString(Ping(file, "VDSL")));
                 Assert.Equal("false", XDocument.Load(file).Root.Element("locked").Value);
             }

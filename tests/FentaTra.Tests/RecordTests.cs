@@ -54,6 +54,10 @@ namespace FentaTra.Tests
             rec.BridgeTapState = AutoTestState.TestPassed;
             rec.BridgeTapValue = AutoTestRecord.BridgeTapResult.BridgeTapFound;
             rec.BridgeTapDistance = 1000f;
+            // the traces as a saved .atrv holds them
+            rec.TdrShortState = rec.TdrLongState = AutoTestState.TestPassed;
+            rec.TdrShortVp = 0.66f; rec.TdrShortData[319] = 1234; rec.TdrLongData[5] = 77;
+            rec.BridgeTapVp = 0.65f; rec.BridgeTapTraceAvailable = 1; rec.BridgeTapData[3999] = 42;
             string file = TempFile(".atrv");
             rec.WriteAutotestRecordToFile(file);
 
@@ -67,6 +71,8 @@ namespace FentaTra.Tests
             Assert.Equal((AutoTestState.TestMarginal, 7), (back.ImpNoise_Passed, back.NumImpulses));
             Assert.Equal(AutoTestRecord.BridgeTapResult.BridgeTapFound, back.BridgeTapValue);
             Assert.Equal(1000f, back.BridgeTapDistance);
+            Assert.Equal((0.66f, 1234, 77), (back.TdrShortVp, back.TdrShortData[319], back.TdrLongData[5]));
+            Assert.Equal((0.65f, 42), (back.BridgeTapVp, back.BridgeTapData[3999]));
             Assert.False(back.OverallTestStatus);
         }
 
@@ -136,6 +142,9 @@ namespace FentaTra.Tests
             Assert.Equal(("G2", TerminationMode.TermMode_600_Ohms), (rec.FilterV2Text(), rec.TerminationMode));
             Assert.Equal(new[] { 1f, 2f }, rec.Data);
             Assert.Equal(new[] { 3f, 4f }, rec.PeakData);
+            // the exports list the values the record holds
+            Assert.EndsWith("\r\n1,2\r\n", rec.CsvString());
+            Assert.Matches(@" 1 \S+\r\n=+\r\n$", rec.ToString());
         }
 
         [Fact]
