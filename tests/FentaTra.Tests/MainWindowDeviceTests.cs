@@ -383,9 +383,8 @@ namespace FentaTra.Tests
 
                     Assert.Equal("m", plot.HorizontalUnitText);
                     Assert.Equal(914.4, plot.GetData(0).DataRange, 1);
-                    // Spanish has only a secondary table: the main window's captions show their keys
-                    Assert.Equal("**IDS_SD_FILE**", w.Get<ToolStripMenuItem>("mnuFile").Text);
-                    Assert.Equal("**IDS_SD_SIDEKICK_DEVICE**", w.Get<NavigateBarButton>("nvbSidekick").Caption);
+                    Assert.Equal("Archivo", w.Get<ToolStripMenuItem>("mnuFile").Text);
+                    Assert.Equal("Dispositivo Sidekick", w.Get<NavigateBarButton>("nvbSidekick").Caption);
                 }
             }
             finally
