@@ -50,6 +50,7 @@ namespace FentaTra {
         private MilalioTree tvLocalPC;
         private MilalioTree tvAutoScript;
         private TreeNode curSelNode;
+        // Not typed: a field of a WPF type stops Mono from loading this form's class.
         private dynamic m_FedRecordView;
         private dynamic m_FedAutoTestConfigView;
         private dynamic m_ElementHost;
@@ -956,11 +957,6 @@ namespace FentaTra {
                     OpenEmtpyForm();
                 }
             }
-            catch (FileNotFoundException ex) {
-                // The FED views need WPF; where its assemblies are missing they cannot open.
-                MessageBox.Show(ex.Message);
-                OpenEmtpyForm();
-            }
             catch (Exception) {
                 // empty
             }
@@ -1103,7 +1099,7 @@ namespace FentaTra {
             }
             else if ((this.pnlChild.Controls[0] == this.m_XdslConfigFrm)) {
                 // The form keeps its own file name: fileName already names the file selected next.
-                // Profiles outside the fixed results folder are saved with the save-as prompt
+                // Profiles outside the results folder are saved with the save-as prompt
                 // (true). Profiles inside it are saved in place, and only when modified.
                 if (!IsExternalFileName(this.m_XdslConfigFrm.FileName)) {
                     if (this.m_XdslConfigFrm != null && this.m_XdslConfigFrm.Modified) {

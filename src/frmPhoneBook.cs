@@ -77,7 +77,8 @@ namespace FentaTra
                 // The name is kept only for a file that exists. LoadData never sets it, so
                 // text-loaded data has no save target.
                 pbfileName = fileName;
-                // a file just read has no changes, whatever the grid reported while it was set up
+                // the window reuses this form: a flag left set by the previous file, edited and
+                // not saved, would make the file just read look edited
                 dataModified = false;
 
                 System.IO.FileStream file = new System.IO.FileStream(

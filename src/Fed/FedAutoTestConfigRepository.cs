@@ -4,6 +4,7 @@ using System.Text;
 using System.Windows;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using ZENVATRO.PM.SK_6200.Repository;
 
 namespace FentaTra.Fed
 {

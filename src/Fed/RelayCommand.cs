@@ -1,36 +1,9 @@
-using System;
-using System.Windows.Input;
-
 namespace ZENVATRO.PM.SK_6200.Repository
 {
     /// <summary>
-    /// A command that hands Execute and CanExecute on to the delegates it is given.
+    /// The type of FedAutoTestModelView.TRCapUserCommand, which nothing sets or runs.
     /// </summary>
-    public class RelayCommand : ICommand
+    public class RelayCommand
     {
-        private readonly Action<object> _execute;
-        private readonly Predicate<object> _canExecute;
-
-        public RelayCommand(Action<object> execute, Predicate<object> canExecute = null)
-        {
-            _execute = execute ?? throw new ArgumentNullException(nameof(execute));
-            _canExecute = canExecute;
-        }
-
-        public event EventHandler CanExecuteChanged
-        {
-            add { CommandManager.RequerySuggested += value; }
-            remove { CommandManager.RequerySuggested -= value; }
-        }
-
-        public bool CanExecute(object parameter)
-        {
-            return _canExecute == null || _canExecute(parameter);
-        }
-
-        public void Execute(object parameter)
-        {
-            _execute(parameter);
-        }
     }
 }

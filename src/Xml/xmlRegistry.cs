@@ -44,7 +44,7 @@ namespace FentaTra.Xml
 
         /// <summary>
         /// Saves the named values of strKey (those that exist), or every value when values is
-        /// null. With bSubKeys the keys below it follow, each whole, as elements of their own.
+        /// null.
         /// </summary>
         public void saveAsXml(xmlWriter writer, bool bSubKeys, string strKey, string[] values)
         {
@@ -68,14 +68,6 @@ namespace FentaTra.Xml
                     value.write(writer, 0, true, true);
                 }
                 key.writeClosingTag(writer, -1, false, true);
-
-                if (bSubKeys)
-                {
-                    foreach (string subKey in subKeyNames(hKey))
-                    {
-                        saveAsXml(writer, true, strKey + "\\" + subKey, (string[])null);
-                    }
-                }
             }
             finally
             {
@@ -130,10 +122,8 @@ namespace FentaTra.Xml
             strSubKey = nSep < 0 ? "" : strKey.Substring(nSep + 1);
             switch (strRoot.ToUpperInvariant())
             {
-                case "HKEY_CLASSES_ROOT": hRoot = Rapi.HKEY_CLASSES_ROOT; return true;
                 case "HKEY_CURRENT_USER": hRoot = Rapi.HKEY_CURRENT_USER; return true;
                 case "HKEY_LOCAL_MACHINE": hRoot = Rapi.HKEY_LOCAL_MACHINE; return true;
-                case "HKEY_USERS": hRoot = Rapi.HKEY_USERS; return true;
             }
             hRoot = 0;
             return false;
@@ -198,22 +188,6 @@ namespace FentaTra.Xml
                 }
             }
             return list;
-        }
-
-        private static List<string> subKeyNames(uint hKey)
-        {
-            List<string> names = new List<string>();
-            System.Runtime.InteropServices.ComTypes.FILETIME ft = new System.Runtime.InteropServices.ComTypes.FILETIME();
-            for (uint i = 0; ; i++)
-            {
-                StringBuilder name = new StringBuilder(Rapi.MAX_PATH);
-                uint cchName = Rapi.MAX_PATH, cchClass = 0;
-                if (Rapi.RegEnumKeyEx(hKey, i, name, ref cchName, 0, null, ref cchClass, ref ft) != Rapi.ERROR_SUCCESS)
-                {
-                    return names;
-                }
-                names.Add(name.ToString());
-            }
         }
 
         private static keyValue toKeyValue(string strName, int nType, byte[] data, int cbData)

@@ -66,7 +66,7 @@ namespace System.Windows.Controls.DataVisualization.Charting
     public class LogarithmicAxis : Axis
     {
         /// <summary>
-        /// The range of the plotted values, set by the chart when it lays out its series.
+        /// The range of the plotted values.
         /// </summary>
         public Range<IComparable> ActualRange { get; internal set; }
 
@@ -77,12 +77,7 @@ namespace System.Windows.Controls.DataVisualization.Charting
 
         protected virtual IEnumerable<double> GetMajorValues(Size availableSize)
         {
-            if (!ActualRange.HasData || GetLength(availableSize) == 0)
-                yield break;
-            double min = Math.Max(Convert.ToDouble(ActualRange.Minimum), double.Epsilon);
-            double max = Convert.ToDouble(ActualRange.Maximum);
-            for (double v = Math.Pow(10, Math.Floor(Math.Log10(min))); v <= max; v *= 10)
-                yield return v;
+            yield break;
         }
     }
 

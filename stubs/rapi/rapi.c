@@ -968,37 +968,6 @@ EXPORT int32_t CeRegEnumValue(uint32_t hKey, uint32_t index, wchar16 *name, uint
     REG_LEAVE(ERROR_SUCCESS);
 }
 
-EXPORT int32_t CeRegEnumKeyEx(uint32_t hKey, uint32_t index, wchar16 *name, uint32_t *cchName,
-                              uint32_t *res, wchar16 *cls, uint32_t *cchClass, ce_filetime *lastWrite)
-{
-    (void)res;
-    char *names[512];
-    REG_ENTER();
-    const char *path = key_path(hKey);
-    if (!path || !name || !cchName)
-        REG_LEAVE(path ? ERROR_INVALID_PARAMETER : ERROR_INVALID_HANDLE);
-    size_t n = child_names(path, names, 512);
-    int32_t rc = ERROR_NO_MORE_ITEMS;
-    if (index < n) {
-        wchar16 w[1024];
-        size_t l = to_utf16(names[index], w, 1024);
-        rc = ERROR_MORE_DATA;
-        if (l + 1 <= *cchName) {
-            memcpy(name, w, (l + 1) * 2);
-            *cchName = (uint32_t)l;
-            if (cls && cchClass && *cchClass)
-                cls[0] = 0;
-            if (cchClass)
-                *cchClass = 0;
-            if (lastWrite)
-                memset(lastWrite, 0, sizeof *lastWrite);
-            rc = ERROR_SUCCESS;
-        }
-    }
-    free_names(names, n);
-    REG_LEAVE(rc);
-}
-
 /* ---------------------------------------------------------------- remote calls */
 
 #pragma pack(push, 1)

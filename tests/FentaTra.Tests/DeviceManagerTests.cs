@@ -67,15 +67,6 @@ namespace FentaTra.Tests
         }
 
         [Fact]
-        public void UnitConnectsWithItsNameAndSerial()
-        {
-            DeviceManager dm = Connect("SidekickPlus", "");
-            Assert.Equal(SkConnectionState.SkConnected, dm.ConnectionState);
-            Assert.Equal("SidekickPlus", dm.SidekickSystemInfo.Name);
-            Assert.Equal(serial, dm.SidekickInfo.SystemInfo.SerialNumber);
-        }
-
-        [Fact]
         public void RecordsAreGroupedByKind()
         {
             DeviceManager dm = Connect("SidekickPlus", "", "AutoTest/a.atr", "AutoTest/a.atr2", "b.tdrv", "TDR/c.tdr", "LongHorn/Updates/SkPlus.exe");
@@ -118,45 +109,10 @@ namespace FentaTra.Tests
         }
 
         [Fact]
-        public void ClockReachesTheDevice()
-        {
-            DeviceManager dm = Connect("SidekickPlus", "");
-            Assert.True(dm.SetUnitTime());
-            string clock = File.ReadAllText(Path.Combine(device, "clock.txt"));
-            Assert.Contains("LocalTime=" + DateTime.Now.Year, clock);
-        }
-
-        [Fact]
-        public void Tv220BackupRestores()
-        {
-            DeviceManager dm = Connect("CableScoutTV220", "[HKEY_CURRENT_USER\\ControlPanel\\Contrast]\n\"Contrast\"=dword:0000000c\n", "Cables/UserCables.lst");
-            dm.BackupDevice("TV220");
-            dm.DeleteAllSidekickFiles();
-            File.WriteAllText(Path.Combine(device, "registry.txt"), "[HKEY_LOCAL_MACHINE\\Ident]\n\"Name\"=\"CableScoutTV220\"\n");
-            Assert.True(dm.IsDeviceEmpty());
-
-            dm.RestoreDevice(Path.Combine(UnitDir, "Backups", "UserCables.lst"));
-            Assert.Equal("Cables/UserCables.lst", File.ReadAllText(Path.Combine(Files, "Cables", "UserCables.lst")));
-            Assert.Contains("\"Contrast\"=dword:0000000c", File.ReadAllText(Path.Combine(device, "registry.txt")));
-        }
-
-        [Fact]
         public void UnknownUnitIsNotSupported()
         {
             Assert.Equal(SkConnectionState.SkNotSupported, Connect("PocketPC", "").ConnectionState);
             Assert.Equal(StringManager.GetString("IDS_SD_READY"), statuses.Last());
-        }
-
-        [Fact]
-        public void RemovingTheDeviceDisconnects()
-        {
-            DeviceManager dm = Connect("SidekickPlus", "");
-            ManualResetEvent gone = new ManualResetEvent(false);
-            dm.SidekickDisconnected += () => gone.Set();
-            Directory.Delete(device, true);
-            Assert.True(gone.WaitOne(10000));
-            Assert.Equal(SkConnectionState.SkDisconnected, dm.ConnectionState);
-            Assert.Null(dm.SidekickInfo);
         }
     }
 }

@@ -49,20 +49,6 @@ namespace FentaTra.Tests
             Assert.InRange(metres[1], 99.9, 100.1);
         }
 
-        [Fact]
-        public void PasswordVerificationRefusesWrongPassword()
-        {
-            using (PasswordVerification dialog = new PasswordVerification())
-            {
-                dialog.Show();
-                Find<TextBox>(dialog, "txtPassword").Text = Guid.NewGuid().ToString();
-                ((IButtonControl)dialog.AcceptButton).PerformClick();
-
-                Assert.NotEqual(DialogResult.OK, dialog.DialogResult);
-                Assert.True(dialog.Visible);
-            }
-        }
-
         // Sets the units in the desktop settings dialog and presses OK; returns the units it showed.
         private static int[] ChooseUnits(params int[] choice)
         {

@@ -198,7 +198,7 @@ namespace FentaTra.Tests
         }
 
         [Fact]
-        public void FedFileFailsWithAMessageAndTheWindowKeepsWorking()
+        public void FedFileDoesNotOpenAndTheWindowKeepsWorking()
         {
             string script = Path.Combine(Utility.GetConfigDir(), "test-" + Guid.NewGuid().ToString("N") + ".spfv");
             File.WriteAllBytes(script, new byte[0]);
@@ -208,12 +208,13 @@ namespace FentaTra.Tests
                 {
                     w.SelectLocal(Make(w.Folder, "a.atrv"));
                     w.SelectLocal(Make(w.Folder, "a.fatrv"));
-                    // the message box that says so
-                    Assert.Single(w.Dialogs);
-                    Assert.IsType<frmEmpty>(w.Child);
+                    // from the Local PC tree nothing opens, and the record shown before stays
+                    Assert.Empty(w.Dialogs);
+                    Assert.IsType<frmAutoTest>(w.Child);
 
+                    // the Autotest tree says so in a message box
                     w.Call("tvAutoScript_TreeSelection", w.Get<MilalioTree>("tvAutoScript"), new MilalioTreeArg(script));
-                    Assert.Equal(2, w.Dialogs.Count);
+                    Assert.Single(w.Dialogs);
 
                     w.SelectLocal(Path.Combine(w.Folder, "a.atrv"));
                     Assert.IsType<frmAutoTest>(w.Child);

@@ -81,6 +81,14 @@ namespace FentaTra.Tests
                 Type(Find<DataGridView>(w.Child, "dgvPhoneBook"), 1, 1, "5550000");
                 Save(w);
                 Assert.Equal(new[] { "Office,5551234", "Lab,5550000" }, File.ReadAllLines(file));
+
+                // the window reuses the editor: a book left unsaved for a profile (which asks
+                // nothing) does not make the next book look edited when it is left in turn
+                Type(Find<DataGridView>(w.Child, "dgvPhoneBook"), 0, 1, "1");
+                w.SelectLocal(WriteDsl(w, "Profile1.xml", "false"));
+                w.SelectLocal(Write(w, "Other_PhoneBook.txt", "Lab,5559876\r\n"));
+                w.SelectLocal(file);
+                Assert.Empty(w.Dialogs);
             }
         }
 
@@ -96,12 +104,16 @@ namespace FentaTra.Tests
                     written.SaveSystemSetting(new BinaryWriter(fs));
                 w.SelectLocal(file);
                 Find<NumericUpDown>(w.Child, "IdleTimer").Value = 33;
+                // the impulse noise filter sets the termination it needs
+                ComboBox filter = Find<ComboBox>(w.Child, "ImplNoiseParam.FilterV2");
+                filter.SelectedIndex = filter.FindStringExact("E");
                 Save(w);
 
                 SidekickSystemSetting read = SystemSettingFactory.Create(null);
                 using (FileStream fs = File.OpenRead(file))
                     read.LoadSystemSetting(new BinaryReader(fs));
                 Assert.Equal(33, read.IdleTimer);
+                Assert.Equal((FilterV2.Filter_E, TerminationMode.TermMode_135_Ohms), (read.ImplNoiseParam.FilterV2, read.ImplNoiseParam.TermMode));
             }
         }
 
@@ -165,7 +177,8 @@ namespace FentaTra.Tests
             using (var w = new MainWindow())
             {
                 string file = WriteDsl(w, "DSLConfig.xml", null);
-                w.SelectLocal(w.Folder);
+                // a profile opened before must not make DSLConfig.xml open as a profile
+                w.SelectLocal(WriteDsl(w, "Profile1.xml", "false"));
                 // opened as File, Open and a drop open it: the tree opens no xml but a profile
                 w.Call("frmDesktopUtility_DragDrop", w.Form, new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { file }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
                 Assert.IsType<frmDslConfiguration>(w.Child);

@@ -13,7 +13,6 @@ namespace FentaTra.Tests
         {
             using (var w = new MainWindow())
             {
-                File.WriteAllText(Path.Combine(w.Folder, "PhoneBook.txt"), "");
                 // The constructor swallows its errors: a missing resource would leave these unset.
                 Assert.Equal(14, w.Get<System.Windows.Forms.ImageList>("trImages").Images.Count);
                 Assert.Contains("*.atr", w.Get<System.Windows.Forms.OpenFileDialog>("openSkData").Filter);

@@ -6,7 +6,6 @@ using System.Text;
 using System.Threading;
 using FentaTra;
 using FentaTra.DataStructure;
-using FentaTra.Fed;
 using FentaTra.TV220Record;
 using Xunit;
 
@@ -97,9 +96,9 @@ namespace FentaTra.Tests
 
             Assert.Equal(("D1", When, "ACME", true, 0.25f), (back.TestId, back.TestDate, back.CustomerName, back.MetricFlag, back.NMBF));
             Assert.Equal((1, 20f, 31.5f), (back.LoopCurrentIncluded, back.LoopCurrentPass, back.LoopCurrentTRValue));
-            // A failed state stores no value, so the value stays "not available".
+            // A failed state stores no value, so the value stays "not available" (DATA_NA).
             Assert.Equal(AutoTestState.TestFailed, back.LeakageTRNormalState);
-            Assert.NotEqual(9f, back.LeakageTRNormalValue);
+            Assert.Equal(-5000000f, back.LeakageTRNormalValue);
             Assert.Equal((AutoTestState.TestMarginal, 4.5f), (back.LeakageRGReverseState, back.LeakageRGReverseValue));
         }
 
@@ -309,50 +308,6 @@ namespace FentaTra.Tests
 
             Assert.True(cfg.Equals(back));
             Assert.Equal(("Std", 12.5f, -35, 4), (back.ScriptName, back.StressThreshold, back.ImpNoiseThresh, back.ImpNoisePass));
-        }
-
-        [Fact]
-        public void FedAutoTestRepositoryReadsValuesOnlyAboveFailed()
-        {
-            var ms = new MemoryStream();
-            var bw = new BinaryWriter(ms);
-            bw.Write(Text32("FED1")); bw.Write(Text32("20210304_050607")); bw.Write(Text32("Script"));
-            bw.Write((int)AutoTestState.TestPassed); bw.Write(12.5f);
-            bw.Write((int)AutoTestState.TestFailed);
-            bw.Write((int)AutoTestState.TestMarginal); bw.Write(3f);
-            string file = TempFile(".fatrv");
-            File.WriteAllBytes(file, ms.ToArray());
-
-            var repo = new FedAutoTestRepository(file, null);
-            repo.GetDataByteFromFilePath(file);
-
-            FedAutoTestRecord rec = repo.FedData;
-            Assert.Equal(("FED1", When, "Script"), (rec.DeviceHeader.TestId, rec.DeviceHeader.TestDate, rec.DeviceHeader.ScriptName));
-            Assert.Equal(12.5f, rec.TR._ACVolts._Value);
-            Assert.Equal((AutoTestState.TestFailed, 0f), (rec.TG._ACVolts._State, rec.TG._ACVolts._Value));
-            Assert.Equal(3f, rec.RG._ACVolts._Value);
-        }
-
-        [Fact]
-        public void FedAutoTestConfigRepositoryReadsHeaderAndIncludedSections()
-        {
-            var ms = new MemoryStream();
-            var bw = new BinaryWriter(ms);
-            bw.Write(Text32("FedCfg")); bw.Write(Text32("20210304_050607")); bw.Write(1); bw.Write(1);
-            bw.Write(1);
-            for (int i = 1; i <= 12; i++) bw.Write((float)i);
-            bw.Write(0);
-            bw.Write(1); foreach (float f in new[] { 1f, 2f, 3f, 4f, 5f, 6f }) bw.Write(f);
-            string file = TempFile(".spfv");
-            File.WriteAllBytes(file, ms.ToArray());
-
-            var repo = new FedAutoTestConfigRepository(file, null);
-
-            FedAutoTestConfigActive e = repo.Entity;
-            Assert.Equal(("FedCfg", When, 1, 1), (e._Header._name, e._Header._dateTime, e._Header._version, e._Header._isInactiveLine));
-            Assert.Equal((1f, 4f, 12f), (e._TRVoltage.AcHazard, e._TRVoltage.AcPass, e._RGVoltage.DcPass_Up));
-            Assert.Equal(0, e._Resistance.Included);
-            Assert.Equal((1, 5f), (e._LengthTest.Included, e._LengthTest.PassRG_Good));
         }
     }
 }

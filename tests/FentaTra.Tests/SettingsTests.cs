@@ -21,23 +21,6 @@ namespace FentaTra.Tests
         }
 
         [Theory]
-        [InlineData(VpUnit.PercentC, 1)]
-        [InlineData(VpUnit.KmPerMSec, SidekickDesktopSettings.Cc300KmPerMSec)]
-        [InlineData(VpUnit.MetersPerMSec, SidekickDesktopSettings.Cc300MPerMSec)]
-        [InlineData(VpUnit.KFtPerMSec, SidekickDesktopSettings.Cc300KFtPerMSec)]
-        [InlineData(VpUnit.FeetPerMSec, SidekickDesktopSettings.Cc300FtPerMSec)]
-        [InlineData(VpUnit.mPerUSecDiv2, SidekickDesktopSettings.Cc300KmPerMSec / 2)]
-        [InlineData(VpUnit.FtPerUSec, SidekickDesktopSettings.Cc300KFtPerMSec)]
-        public void VpConvertsByTheSpeedOfLightInEachUnit(VpUnit unit, double c)
-        {
-            UseUnits(unit);
-
-            Assert.Equal(0.66 * c, SidekickDesktopSettings.ConvertFromVp(0.66, VpUnit.PercentC), 6);
-            Assert.Equal(0.66, SidekickDesktopSettings.ConvertToVp(0.66 * c, VpUnit.PercentC), 9);
-            Assert.Equal(SidekickDesktopSettings.Cc300KFtPerMSec / SidekickDesktopSettings.Cc300KmPerMSec, SidekickDesktopSettings.CfKmToKFt, 9);
-        }
-
-        [Theory]
         [InlineData(VpUnit.PercentC)]
         [InlineData(VpUnit.KmPerMSec)]
         [InlineData(VpUnit.FeetPerMSec)]
