@@ -1311,7 +1311,7 @@ namespace FentaTra
                 b.Append("-------------------------------------------------------------------------\r\n");
                 b.Append($"{StringManager.GetString("IDS_SCRIPT_PI"),-24} {StringManager.GetString("IDS_GOOD_TXT"),15} {"",10} {"",10} {piPassTh.ToString(),10}\r\n");
                 b.Append($"{"",-24} {StringManager.GetString("IDS_MARGINAL"),15} {"",10} {"",10} {piPassMarginalTh.ToString(),10}\r\n");
-                b.Append($"{"",-24} {StringManager.GetString("IDS_SCRIPT_IMP_FILTER"),15} {"",10} {"",10} {EnumDescription.GetDescription(piFilter),10}\r\n");
+                b.Append($"{"",-24} {StringManager.GetString("IDS_SCRIPT_IMP_FILTER"),15} {"",10} {"",10} {EnumDescription.GetDescription(version == 6 ? (Enum)piFilterV2 : piFilter),10}\r\n");
                 b.Append($"{"",-24} {StringManager.GetString("IDS_SCRIPT_IMP_TERMMODE"),15} {"",10} {"",10} {Utility.TerminationModeText(piTermMode, false),10}\r\n");
             }
 
@@ -1320,7 +1320,7 @@ namespace FentaTra
                 b.Append("-------------------------------------------------------------------------\r\n");
                 b.Append($"{StringManager.GetString("IDS_SCRIPT_NOISE"),-24} {StringManager.GetString("IDS_GOOD_TXT"),15} {"",10} {"",10} {noisePassTh.ToString(),10}\r\n");
                 b.Append($"{"",-24} {StringManager.GetString("IDS_MARGINAL"),15} {"",10} {"",10} {noisePassMarginalTh.ToString(),10}\r\n");
-                b.Append($"{"",-24} {StringManager.GetString("IDS_SCRIPT_IMP_FILTER"),15} {"",10} {"",10} {EnumDescription.GetDescription(noiseFilter),10}\r\n");
+                b.Append($"{"",-24} {StringManager.GetString("IDS_SCRIPT_IMP_FILTER"),15} {"",10} {"",10} {EnumDescription.GetDescription(version == 6 ? (Enum)noiseFilterV2 : noiseFilter),10}\r\n");
                 b.Append($"{"",-24} {StringManager.GetString("IDS_SCRIPT_IMP_TERMMODE"),15} {"",10} {"",10} {Utility.TerminationModeText(noiseTermMode, false), 10}\r\n");
             }
 
@@ -1339,7 +1339,7 @@ namespace FentaTra
                 b.Append($"{StringManager.GetString("IDS_IMPULSES"),-24} {StringManager.GetString("IDS_GOOD_TXT"),15} {"",10} {"",10} {impNoisePass.ToString(),10}\r\n");
                 b.Append($"{"",-24} {StringManager.GetString("IDS_MARGINAL"),15} {"",10} {"",10} {impNoisePassMarginal.ToString(),10}\r\n");
                 b.Append($"{"",-24} {StringManager.GetString("IDS_SCRIPT_IMP_TIME"),15} {"",10} {"",10} {impNoiseDuration.ToString(),10}\r\n");
-                b.Append($"{"",-24} {StringManager.GetString("IDS_SCRIPT_IMP_FILTER"),15} {"",10} {"",10} {EnumDescription.GetDescription(impNoiseFilter),10}\r\n");
+                b.Append($"{"",-24} {StringManager.GetString("IDS_SCRIPT_IMP_FILTER"),15} {"",10} {"",10} {EnumDescription.GetDescription(version == 6 ? (Enum)impNoiseFilterV2 : impNoiseFilter),10}\r\n");
                 b.Append($"{"",-24} {StringManager.GetString("IDS_SCRIPT_IMP_TERMMODE"),15} {"",10} {"",10} {Utility.TerminationModeText(impNoiseTermMode, false), 10}\r\n");
                 b.Append($"{"",-24} {StringManager.GetString("IDS_SCRIPT_IMP_BLANKTIME"),15} {"",10} {"",10} {impNoiseBlankingTime.ToString(), 10}\r\n");
             }

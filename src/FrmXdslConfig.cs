@@ -257,8 +257,7 @@ namespace FentaTra
 
         /// <summary>
         /// Without isSaveAs the file is overwritten in place, and the lock check is skipped. If the
-        /// save dialog is cancelled, the original file name is still used and the file is written
-        /// anyway.
+        /// save dialog is cancelled, nothing is written.
         /// </summary>
         public void SaveToFile(bool isSaveAs = false)
         {

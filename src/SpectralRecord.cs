@@ -309,8 +309,7 @@ namespace FentaTra {
                 buffer = br.ReadBytes(32);
                 serNum = Utility.GetStringFromBytes(buffer, 0, 32);
                 testType = (SkTest)br.ReadInt32();
-                // Version 2 stores its filter in FilterV2 and leaves Filter untouched, yet
-                // FilterText in the exports below reads only Filter.
+                // Version 2 stores its filter in FilterV2 and leaves Filter untouched.
                 if (DataVersion == 2) { 
                     this.FilterV2 = (FilterV2)br.ReadInt32();
                 } else {
@@ -377,7 +376,7 @@ namespace FentaTra {
                 string.Format("{0},{1}\r\n", StringManager.GetStringWithColon("IDS_SN_TXT"), serNum));
             sb.Append("\r\n");
             sb.Append(string.Format("{0},{1}\r\n", StringManager.GetStringWithColon("IDS_TEST_TYPE"), TestTypeText()));
-            sb.Append(string.Format("{0},{1}\r\n", StringManager.GetStringWithColon("IDS_SCRIPT_IMP_FILTER"), FilterText()));
+            sb.Append(string.Format("{0},{1}\r\n", StringManager.GetStringWithColon("IDS_SCRIPT_IMP_FILTER"), DataVersion == 2 ? FilterV2Text() : FilterText()));
             sb.Append(
                 string.Format("{0},{1}\r\n", StringManager.GetStringWithColon("IDS_IMP_TERM_MODE"), TerminationModeText(true)));
             sb.Append(
@@ -415,7 +414,7 @@ namespace FentaTra {
                 string.Format("{0,-30} {1}\r\n", StringManager.GetStringWithColon("IDS_SN_TXT"), serNum));
             sb.Append("-------------------------------------------------------------------------\r\n");
             sb.Append(string.Format("{0,-30} {1}\r\n", StringManager.GetStringWithColon("IDS_TEST_TYPE"), TestTypeText()));
-            sb.Append(string.Format("{0,-30} {1}\r\n", StringManager.GetStringWithColon("IDS_SCRIPT_IMP_FILTER"), FilterText()));
+            sb.Append(string.Format("{0,-30} {1}\r\n", StringManager.GetStringWithColon("IDS_SCRIPT_IMP_FILTER"), DataVersion == 2 ? FilterV2Text() : FilterText()));
             sb.Append(
                 string.Format("{0,-30} {1}\r\n", StringManager.GetStringWithColon("IDS_IMP_TERM_MODE"), TerminationModeText(true)));
             sb.Append(
@@ -429,7 +428,7 @@ namespace FentaTra {
                 string.Format("{0,10} {1,10}\r\n", StringManager.GetString("IDS_SD_INDEX"), StringManager.GetString("IDS_HDR_VAL")));
             for (int i = 0; i < fData.Length; i++) {
                 sb.Append(
-                    string.Format("{0,10} {1:.##,10}\r\n", i, fData[i]));
+                    string.Format("{0,10} {1,10:.##}\r\n", i, fData[i]));
             }
             sb.Append("=========================================================================\r\n");
             return sb.ToString();

@@ -875,9 +875,7 @@ namespace FentaTra {
             this.fileName = fileName;
 
             try {
-                // This extension check is case-sensitive, unlike the checks that lower-case the
-                // name, so ".IMP" does not match here.
-                if (fileName.EndsWith(".imp")) {
+                if (fileName.ToLower().EndsWith(".imp")) {
                     OpenImpulseNoiseData(fileName);
                 }
                 else if (fileName.ToLower().EndsWith(".atr") || fileName.ToLower().EndsWith(".atrv") || fileName.ToLower().EndsWith(".atrv3") || fileName.ToLower().EndsWith(".fatrv")) {

@@ -338,8 +338,7 @@ namespace FentaTra
         cPt.X = col1 - ms.Width;
         cPt.Y = r.Top + 65;
         g.DrawString(s, f, Brushes.Black, cPt);
-        // The summary always uses FilterText, even for version 2 records.
-        s = rcd.FilterText();
+        s = rcd.DataVersion == 2 ? rcd.FilterV2Text() : rcd.FilterText();
         ms = g.MeasureString(s, f);
         cPt.X = col2;
         g.DrawString(s, f, Brushes.Navy, cPt);

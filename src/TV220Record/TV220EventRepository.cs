@@ -122,10 +122,9 @@ namespace FentaTra.TV220Record
         {
             try
             {
-                // Takes the first event near the location across all units; if that one belongs to
-                // another unit nothing is removed even if a matching one follows. No match makes
-                // First throw, which is reported in a message box.
-                var query = _document.Root.Elements("TV220Event").Where(i => { return Math.Abs((float)i.Element("Location") - eve) < 0.5; }).First();
+                // Takes the first event near the location in the given unit. No match makes First
+                // throw, which is reported in a message box.
+                var query = _document.Root.Elements("TV220Event").Where(i => { return Math.Abs((float)i.Element("Location") - eve) < 0.5 && i.Attribute("unit").Value.Contains(unit); }).First();
                 XElement node = new XElement(query);
                 if (node != null)
                 {

@@ -36,7 +36,7 @@ namespace FentaTra.Tests
         private string Script(string name, float stress)
         {
             string path = ScriptPath(name);
-            new AutoTestConfig { ScriptName = name, StressThreshold = stress }.SaveConfig(path);
+            new AutoTestConfig { ScriptName = name, StressThreshold = stress, PIFilterV2 = FilterV2.Filter_G, NoiseFilterV2 = FilterV2.Filter_E }.SaveConfig(path);
             return path;
         }
 
@@ -159,6 +159,8 @@ namespace FentaTra.Tests
                 string text = File.ReadAllText(Path.Combine(Path.GetTempPath(), "tmp.txt"));
                 Assert.Contains("usrB" + id, text);
                 Assert.Contains("55", text);
+                // the power influence, noise and impulse noise filters a version 6 script keeps
+                Assert.Matches(@"(?s) G\r\n.* E\r\n.* V35\r\n", text);
             }
         }
 

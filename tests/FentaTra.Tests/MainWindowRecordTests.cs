@@ -42,7 +42,7 @@ namespace FentaTra.Tests
             // the full path, as the tree gives it
             string file = Path.GetFullPath(Path.Combine(dir, name));
             var bw = new BinaryWriter(new MemoryStream());
-            switch (Path.GetExtension(name))
+            switch (Path.GetExtension(name).ToLower())
             {
                 case ".atr":
                     bw.Write(Text32("AT0")); bw.Write(Text32("20210304_050607")); bw.Write(Text32("Std"));
@@ -133,7 +133,7 @@ namespace FentaTra.Tests
         [InlineData("a.d2rv", typeof(frmDATUTest), "31.50")]
         [InlineData("a.tdr", typeof(frmTdrTrace), "T0")]
         [InlineData("a.tdrv", typeof(frmTdrTrace), "T1")]
-        [InlineData("a.imp", typeof(frmImpNoise), "IMP1")]
+        [InlineData("NOISE1.IMP", typeof(frmImpNoise), "IMP1")]
         [InlineData("a.spt", typeof(frmSpectralTrace), "SP1")]
         [InlineData("a.lcl", typeof(frmLoadCoil), "LC1")]
         [InlineData("CustomCables.lst", typeof(frmTV220CableList), "Coaxial PE Foam")]

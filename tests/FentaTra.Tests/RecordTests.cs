@@ -130,7 +130,7 @@ namespace FentaTra.Tests
             bw.Write((ushort)2); bw.Write(Text32("SP1")); bw.Write(Text32("20210304_050607")); bw.Write(Text32("SN9"));
             bw.Write((int)SkTest.SkSpectralNoise); bw.Write((int)FilterV2.Filter_G2); bw.Write((int)TerminationMode.TermMode_600_Ohms);
             bw.Write((ushort)2); bw.Write((ushort)2); bw.Write(8000f); bw.Write(4f); bw.Write(4u);
-            foreach (float f in new[] { 1f, 2f, 3f, 4f }) bw.Write(f);
+            foreach (float f in new[] { 1f, -80.25f, 3f, 4f }) bw.Write(f);
             string file = TempFile(".spt");
             File.WriteAllBytes(file, ms.ToArray());
 
@@ -139,11 +139,12 @@ namespace FentaTra.Tests
 
             Assert.Equal(("SP1", When, "SN9"), (rec.TestId, rec.TestDate, rec.SerialNumber));
             Assert.Equal(("G2", TerminationMode.TermMode_600_Ohms), (rec.FilterV2Text(), rec.TerminationMode));
-            Assert.Equal(new[] { 1f, 2f }, rec.Data);
+            Assert.Equal(new[] { 1f, -80.25f }, rec.Data);
             Assert.Equal(new[] { 3f, 4f }, rec.PeakData);
-            // the exports list the values the record holds
-            Assert.EndsWith("\r\n1,2\r\n", rec.CsvString());
-            Assert.Matches(@" 1 \S+\r\n=+\r\n$", rec.ToString());
+            // the exports list the values the record holds, and its version-2 filter
+            Assert.EndsWith("\r\n1,-80.25\r\n", rec.CsvString());
+            Assert.Matches(@"\r\n {9}1 {5}-80\.25\r\n=+\r\n$", rec.ToString());
+            Assert.All(new[] { rec.CsvString(), rec.ToString() }, s => Assert.Matches(@"[ ,]G2\r\n", s));
         }
 
         [Fact]
@@ -260,6 +261,13 @@ namespace FentaTra.Tests
                 Assert.Equal((TV220EventType.TE_OPEN, 12.5f, 3, 4), (e.EventType, e.EventLocation, (int)e.ReturnLoss, (int)e.EventReturnLoss));
                 Assert.True(repo.GetEventByLocation(12.7f, "U1"));
                 Assert.Empty(repo.GetList(null, "U2"));
+
+                // a marker of the other unit near it is kept
+                repo.Insert(new TV220Event { EventLocation = 100f }, "Ft");
+                repo.Insert(new TV220Event { EventLocation = 100.2f }, "Mt");
+                repo.Delete(100.2f, "Mt");
+                Assert.Empty(repo.GetList(null, "Mt"));
+                Assert.Single(repo.GetList(null, "Ft"));
             }
             finally
             {
