@@ -122,18 +122,10 @@ namespace FentaTra.TV220Record
         {
             try
             {
-                // Takes the first event near the location in the given unit. No match makes First
-                // throw, which is reported in a message box.
+                // Takes the first event near the location in the given unit, matched on a substring
+                // as in GetList. No match makes First throw, which is reported in a message box.
                 var query = _document.Root.Elements("TV220Event").Where(i => { return Math.Abs((float)i.Element("Location") - eve) < 0.5 && i.Attribute("unit").Value.Contains(unit); }).First();
-                XElement node = new XElement(query);
-                if (node != null)
-                {
-                    // Substring match on the unit, as in GetList.
-                    if (node.Attribute("unit").Value.Contains(unit))
-                    {
-                        query.Remove();
-                    }
-                }
+                query.Remove();
             }
             catch (Exception exe)
             {
