@@ -1341,7 +1341,7 @@ namespace FentaTra
                 b.Append($"{"",-24} {StringManager.GetString("IDS_SCRIPT_IMP_TIME"),15} {"",10} {"",10} {impNoiseDuration.ToString(),10}\r\n");
                 b.Append($"{"",-24} {StringManager.GetString("IDS_SCRIPT_IMP_FILTER"),15} {"",10} {"",10} {EnumDescription.GetDescription(version == 6 ? (Enum)impNoiseFilterV2 : impNoiseFilter),10}\r\n");
                 b.Append($"{"",-24} {StringManager.GetString("IDS_SCRIPT_IMP_TERMMODE"),15} {"",10} {"",10} {Utility.TerminationModeText(impNoiseTermMode, false), 10}\r\n");
-                b.Append($"{"",-24} {StringManager.GetString("IDS_SCRIPT_IMP_BLANKTIME"),15} {"",10} {"",10} {impNoiseBlankingTime.ToString(), 10}\r\n");
+                b.Append($"{"",-24} {StringManager.GetString("IDS_SCRIPT_IMP_BLANKTIME"),15} {"",10} {"",10} {EnumDescription.GetDescription(impNoiseBlankingTime), 10}\r\n");
             }
 
             if (tdrShortIncluded)

@@ -68,7 +68,7 @@ namespace FentaTra
         /// </summary>
         private static int currentHeight = 0;
         private delegate void ChangeIndexDelegate(int x);
-        string path = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\Milalio Communications\Milalio® Record Manager\TV220\";
+        string path = Utility.GetTV220RootDir() + @"\";
         private Button BtSaveText;
         private Label label2;
         private Label label3;
@@ -2035,7 +2035,7 @@ namespace FentaTra
         /// </summary>
         private void dgvEvents_SelectionChanged(object sender, EventArgs e)
         {
-            if (dgvEvents.RowCount <= 0)
+            if (dgvEvents.RowCount <= 0 || dgvEvents.CurrentCell == null)
             {
                 return;
             }

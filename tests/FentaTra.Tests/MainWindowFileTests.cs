@@ -159,8 +159,9 @@ namespace FentaTra.Tests
                 string text = File.ReadAllText(Path.Combine(Path.GetTempPath(), "tmp.txt"));
                 Assert.Contains("usrB" + id, text);
                 Assert.Contains("55", text);
-                // the power influence, noise and impulse noise filters a version 6 script keeps
-                Assert.Matches(@"(?s) G\r\n.* E\r\n.* V35\r\n", text);
+                // the power influence, noise and impulse noise filters a version 6 script keeps,
+                // and the impulse noise blanking time as the grid shows it
+                Assert.Matches(@"(?s) G\r\n.* E\r\n.* V35\r\n.* 125ms\r\n", text);
             }
         }
 

@@ -63,6 +63,19 @@ namespace FentaTra.Tests
                     bw.Write(0f); bw.Write(3000f); bw.Write(0.66f); bw.Write((ushort)0); bw.Write(320u);
                     bw.Write(new byte[640]);
                     break;
+                case ".tdrv" when name.StartsWith("tv220"):
+                    // a TV220 record with two device events and a source level, as a device saves it
+                    var tv = new TdrRecord { Version = TdrRecord.TDR_TRACE_VERSION_5, TestId = "h4_TV1", VelocityOfPropagation = 0.66f, X_MaxValueNs = 2000f, NumTraces = 1, EventdBLimit = 12, NumTV220Events = 2 };
+                    typeof(TdrRecord).GetField("dt0", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(tv, new DateTime(2021, 3, 4, 5, 6, 7, DateTimeKind.Utc));
+                    byte[] samples = new byte[640];
+                    tv.SetDataPoints(ref samples);
+                    tv.TdrTV220Events[0] = new TV220Event { EventType = TV220EventType.TE_SPLICE, ReturnLoss = 235, EventLocation = 900f };
+                    tv.TdrTV220Events[1] = new TV220Event { EventType = TV220EventType.TE_OPEN, ReturnLoss = 80, EventLocation = 1150f };
+                    tv.WriteTdrRecordToFile(file);
+                    // the writer ends at the event table; the source level follows it
+                    using (var f = new FileStream(file, FileMode.Append))
+                        f.Write(BitConverter.GetBytes(20000f), 0, 4);
+                    return file;
                 case ".tdrv":
                     var t = new TdrRecord { Version = TdrRecord.TDR_TRACE_VERSION_4, TestId = "T1", VelocityOfPropagation = 0.66f, X_MaxValue = 3000f, NumTraces = 0, Num4KTraces = 1, NumTraceEvents = 0 };
                     byte[] trace = new byte[TdrRecord.TdrTrace4KDataPoints * 2];
@@ -133,20 +146,33 @@ namespace FentaTra.Tests
         [InlineData("a.d2rv", typeof(frmDATUTest), "31.50")]
         [InlineData("a.tdr", typeof(frmTdrTrace), "T0")]
         [InlineData("a.tdrv", typeof(frmTdrTrace), "T1")]
+        [InlineData("tv220.tdrv", typeof(frmTdrTrace), "584.24 ft", "746.53 ft")]
         [InlineData("NOISE1.IMP", typeof(frmImpNoise), "IMP1")]
         [InlineData("a.spt", typeof(frmSpectralTrace), "SP1")]
         [InlineData("a.lcl", typeof(frmLoadCoil), "LC1")]
         [InlineData("CustomCables.lst", typeof(frmTV220CableList), "Coaxial PE Foam")]
         [InlineData("UserCables.lst", typeof(frmTV220CableList), "Coaxial PE Foam")]
         [InlineData("FactoryCables.lst", typeof(frmTV220CableList), "Coaxial PE Foam")]
-        public void RecordOpensInItsViewWithItsValues(string name, Type view, string value)
+        public void RecordOpensInItsViewWithItsValues(string name, Type view, params string[] values)
         {
-            using (var w = new MainWindow())
+            // as on a first start, the TV220 folder that keeps each record's notes is not there yet
+            string notes = Utility.GetTV220RootDir(), kept = notes + "-" + Guid.NewGuid().ToString("N");
+            Directory.Move(notes, kept);
+            try
             {
-                w.SelectLocal(Make(w.Folder, name));
+                using (var w = new MainWindow())
+                {
+                    w.SelectLocal(Make(w.Folder, name));
 
-                Assert.IsType(view, w.Child);
-                Assert.True(Shows(w, value));
+                    Assert.IsType(view, w.Child);
+                    Assert.All(values, value => Assert.True(Shows(w, value)));
+                }
+            }
+            finally
+            {
+                if (Directory.Exists(notes))
+                    Directory.Delete(notes, true);
+                Directory.Move(kept, notes);
             }
         }
 
