@@ -408,11 +408,14 @@ namespace FentaTra
             // Leaves one row height of space above the header text, and another below it.
             CurrentY += RowHeight;
             // Splits the full page width, not the printable width, evenly into column count plus
-            // one slots; all columns, including hidden ones, take a slot here.
+            // one slots. Hidden columns count in that width, but, as in DrawRows, only visible
+            // columns are drawn and take a slot.
             float ColumnWidth = (float)PageWidth / (TheDataGridView.Columns.Count + 1);
 
             foreach (DataGridViewColumn GridCol in TheDataGridView.Columns)
             {
+                if (!GridCol.Visible)
+                    continue;
                 g.DrawString(GridCol.HeaderText, boldFont, Brushes.Black, PX, CurrentY);
                 PX += ColumnWidth;
             }

@@ -155,8 +155,8 @@ namespace FentaTra
             // SaveData writes.
             if(version == TDR_TRACE_VERSION_5)
             {
-                sb.AppendFormat("{0} {1}\r\n", StringManager.GetStringWithColon("IDS_SD_TV220_EVTDBLIMIT"), EventdBLimit);
-                sb.AppendFormat("{00} {1}\r\n", StringManager.GetStringWithColon("IDS_SD_TV220_EVENTS"), NumTV220Events);
+                sb.AppendFormat("{0},{1}\r\n", StringManager.GetStringWithColon("IDS_SD_TV220_EVTDBLIMIT"), EventdBLimit);
+                sb.AppendFormat("{0},{1}\r\n", StringManager.GetStringWithColon("IDS_SD_TV220_EVENTS"), NumTV220Events);
                 sb.Append("\r\n");
                 if (NumTV220Events > 0)
                 {
@@ -165,9 +165,8 @@ namespace FentaTra
                     // that count within the array length.
                     for (int i = 0; i < NumTV220Events; i++)
                     {
-                        // The stored return loss is divided by STEPTDR_EVENTSZ (10) before it is
-                        // written. For example, a stored 125 is exported as 125 / 10.
-                        sb.AppendFormat("{0},{1},{2},{3}\r\n", i, TdrTV220Events[i].EventLocation, TdrTV220Events[i].EventType.ToString(), (TdrTV220Events[i].ReturnLoss / STEPTDR_EVENTSZ));
+                        // The return loss is stored in tenths of a dB: a stored 125 is exported as 12.5.
+                        sb.AppendFormat("{0},{1},{2},{3}\r\n", i, TdrTV220Events[i].EventLocation, TdrTV220Events[i].EventType.ToString(), (TdrTV220Events[i].ReturnLoss / 10.0F));
                     }
                 }
                 sb.Append("\r\n");
@@ -294,7 +293,7 @@ namespace FentaTra
                         // The index is padded to two digits, the location is shown to four
                         // decimals, and the loss (stored value divided by 10) is shown to two
                         // decimals.
-                        sb.AppendFormat("{0,-15:00}  {1,16:0.0000}  {2,-16}  {3,12:#0.00}\r\n", i, TdrTV220Events[i].EventLocation, TdrTV220Events[i].EventType.ToString(), (TdrTV220Events[i].ReturnLoss / STEPTDR_EVENTSZ));
+                        sb.AppendFormat("{0,-15:00}  {1,16:0.0000}  {2,-16}  {3,12:#0.00}\r\n", i, TdrTV220Events[i].EventLocation, TdrTV220Events[i].EventType.ToString(), (TdrTV220Events[i].ReturnLoss / 10.0F));
                     }
                 }
             }
@@ -738,6 +737,13 @@ namespace FentaTra
                             bw.Write((short)tdrTV220Events[i].EventType);
                             bw.Write(tdrTV220Events[i].ReturnLoss);
                             bw.Write(tdrTV220Events[i].EventLocation);
+                        }
+                        // iPower and then locationIDX follow the table only when the record has
+                        // an iPower; the reader marks a missing one with -1.
+                        if (iPower > -1)
+                        {
+                            bw.Write(iPower);
+                            bw.Write(locationIDX);
                         }
                     }
                 }

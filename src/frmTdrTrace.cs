@@ -1722,7 +1722,7 @@ namespace FentaTra
                         txtDrawPoint.X = xPos3;
                         g.DrawString(title1, fontReg, Brushes.Black, txtDrawPoint);
 
-                        title1 = string.Format("{0:F2} {1}", trace.TdrTV220Events[i].EventLocation, EnumDescription.GetDescription(SidekickDesktopSettings.DefaultLengthUnit));
+                        title1 = string.Format("{0:F2} {1}", SidekickDesktopSettings.ConvertNsToDist(trace.TdrTV220Events[i].EventLocation, trace.VelocityOfPropagation, SidekickDesktopSettings.DefaultLengthUnit), EnumDescription.GetDescription(SidekickDesktopSettings.DefaultLengthUnit));
                         T1Size = g.MeasureString(title1, fontReg);
                         txtDrawPoint.X = xPos2 - T1Size.Width;
                         g.DrawString(title1, fontReg, Brushes.Black, txtDrawPoint);
@@ -2626,8 +2626,8 @@ namespace FentaTra
 
         /// <summary>
         /// Returns true when key lies within half a pulse-width distance of any device event or
-        /// saved user event, and the add is then refused. UserTv220EventList is reread from disk
-        /// for every device event that is not itself too close.
+        /// saved user event, and the add is then refused. UserTv220EventList is read from disk once,
+        /// with or without device events.
         /// </summary>
         private bool ToleranceDistanceAllowedForTraceMarkers(float key)
         {
@@ -2660,18 +2660,14 @@ namespace FentaTra
                      error1 = true;
                      break;
                 }
-                else
+            }
+            foreach (var item2 in UserTv220EventList())
+            {
+                distance2 = Math.Abs(item2.EventLocation - key);
+                if (distance2 <= percentOfDistance)
                 {
-                    foreach (var item2 in UserTv220EventList())
-                    {
-                        distance2 = Math.Abs(item2.EventLocation - key);
-                        if (distance2 <= percentOfDistance)
-                        {
-                            error2 = true;
-                            break;
-                        }
-                    }
-                
+                    error2 = true;
+                    break;
                 }
             }
 

@@ -35,6 +35,21 @@ namespace FentaTra.Tests
         }
 
         /// <summary>
+        /// A TV220 record with two device events and a source level, as a device saves it.
+        /// </summary>
+        internal static TdrRecord Tv220Record()
+        {
+            var tv = new TdrRecord { Version = TdrRecord.TDR_TRACE_VERSION_5, TestId = "h4_TV1", VelocityOfPropagation = 0.66f, X_MaxValueNs = 2000f, NumTraces = 1, EventdBLimit = 12, NumTV220Events = 2, IPower = 20000f };
+            // the device's own time, which only the reader sets
+            typeof(TdrRecord).GetField("dt0", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(tv, new DateTime(2021, 3, 4, 5, 6, 7, DateTimeKind.Utc));
+            byte[] samples = new byte[640];
+            tv.SetDataPoints(ref samples);
+            tv.TdrTV220Events[0] = new TV220Event { EventType = TV220EventType.TE_SPLICE, ReturnLoss = 235, EventLocation = 900f };
+            tv.TdrTV220Events[1] = new TV220Event { EventType = TV220EventType.TE_OPEN, ReturnLoss = 80, EventLocation = 1150f };
+            return tv;
+        }
+
+        /// <summary>
         /// Writes a record of the kind its name gives, with the record's writer where it has one.
         /// </summary>
         private static string Make(string dir, string name)
@@ -64,17 +79,7 @@ namespace FentaTra.Tests
                     bw.Write(new byte[640]);
                     break;
                 case ".tdrv" when name.StartsWith("tv220"):
-                    // a TV220 record with two device events and a source level, as a device saves it
-                    var tv = new TdrRecord { Version = TdrRecord.TDR_TRACE_VERSION_5, TestId = "h4_TV1", VelocityOfPropagation = 0.66f, X_MaxValueNs = 2000f, NumTraces = 1, EventdBLimit = 12, NumTV220Events = 2 };
-                    typeof(TdrRecord).GetField("dt0", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(tv, new DateTime(2021, 3, 4, 5, 6, 7, DateTimeKind.Utc));
-                    byte[] samples = new byte[640];
-                    tv.SetDataPoints(ref samples);
-                    tv.TdrTV220Events[0] = new TV220Event { EventType = TV220EventType.TE_SPLICE, ReturnLoss = 235, EventLocation = 900f };
-                    tv.TdrTV220Events[1] = new TV220Event { EventType = TV220EventType.TE_OPEN, ReturnLoss = 80, EventLocation = 1150f };
-                    tv.WriteTdrRecordToFile(file);
-                    // the writer ends at the event table; the source level follows it
-                    using (var f = new FileStream(file, FileMode.Append))
-                        f.Write(BitConverter.GetBytes(20000f), 0, 4);
+                    Tv220Record().WriteTdrRecordToFile(file);
                     return file;
                 case ".tdrv":
                     var t = new TdrRecord { Version = TdrRecord.TDR_TRACE_VERSION_4, TestId = "T1", VelocityOfPropagation = 0.66f, X_MaxValue = 3000f, NumTraces = 0, Num4KTraces = 1, NumTraceEvents = 0 };

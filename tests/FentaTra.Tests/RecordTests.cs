@@ -123,6 +123,23 @@ namespace FentaTra.Tests
         }
 
         [Fact]
+        public void Tv220TdrRecordKeepsItsIPowerAndExportsTheReturnLossInTenths()
+        {
+            string file = TempFile(".tdrv");
+            MainWindowRecordTests.Tv220Record().WriteTdrRecordToFile(file);
+
+            TdrRecord back = TdrRecord.ReadTdrTraceFromFile(file);
+
+            Assert.Equal(20000f, back.IPower);
+            // the splice's stored 235 is 23.5 dB
+            Assert.Contains("23.50", back.ToString());
+            string csv = back.CsvString();
+            Assert.Contains(",23.5\r\n", csv);
+            // the event dB limit and the event count each in two cells
+            Assert.Matches(@",12\r\n[^\r\n]*,2\r\n", csv);
+        }
+
+        [Fact]
         public void SpectralRecordReadsVersion2Header()
         {
             var ms = new MemoryStream();
