@@ -66,11 +66,30 @@ namespace FentaTra.ActiveSync
         [DllImport("rapi.dll", EntryPoint="CeFindAllFiles", CharSet=System.Runtime.InteropServices.CharSet.Unicode, SetLastError=true)]
         internal static extern int CeFindAllFiles(string szPath, uint dwFlags, ref uint lpdwFoundCount, ref nint ppFindDataArray);
         /// <summary>
-        /// Same entry point marshalled straight into an array; pair it with the array overload of
-        /// CeRapiFreeBuffer.
+        /// Same entry point with the entries copied into an array; the device buffer is released
+        /// here, so the array overload of CeRapiFreeBuffer has nothing left to free.
         /// </summary>
-        [DllImport("rapi.dll", EntryPoint="CeFindAllFiles", CharSet=System.Runtime.InteropServices.CharSet.Unicode)]
-        internal static extern int CeFindAllFiles(string szPath, uint dwFlags, ref uint lpdwFoundCount, ref CE_FIND_DATA[] ppFindDataArray);
+        internal static int CeFindAllFiles(string szPath, uint dwFlags, ref uint lpdwFoundCount, ref CE_FIND_DATA[] ppFindDataArray)
+        {
+            nint buffer = 0;
+            int result = CeFindAllFiles(szPath, dwFlags, ref lpdwFoundCount, ref buffer);
+            if (result == 0)
+            {
+                return result;
+            }
+            var entries = new CE_FIND_DATA[lpdwFoundCount];
+            int size = Marshal.SizeOf<CE_FIND_DATA>();
+            for (int i = 0; i < entries.Length; i++)
+            {
+                entries[i] = Marshal.PtrToStructure<CE_FIND_DATA>(buffer + (i * size));
+            }
+            if (buffer != 0)
+            {
+                CeRapiFreeBuffer(buffer);
+            }
+            ppFindDataArray = entries;
+            return result;
+        }
         /// <summary>
         /// Returns FileAttributes.Failure, all bits set, when the path cannot be queried, so test
         /// for it before checking flags.
@@ -90,8 +109,13 @@ namespace FentaTra.ActiveSync
         internal static extern int CeGetLastError();
         [DllImport("rapi.dll", EntryPoint="CeRapiFreeBuffer", CharSet=System.Runtime.InteropServices.CharSet.Unicode, SetLastError=true)]
         internal static extern int CeRapiFreeBuffer(nint buffer);
-        [DllImport("rapi.dll", EntryPoint="CeRapiFreeBuffer", CharSet=System.Runtime.InteropServices.CharSet.Unicode)]
-        internal static extern uint CeRapiFreeBuffer(ref CE_FIND_DATA[] Buffer);
+        /// <summary>
+        /// The array holds managed copies; its device buffer was already released when it was filled.
+        /// </summary>
+        internal static uint CeRapiFreeBuffer(ref CE_FIND_DATA[] Buffer)
+        {
+            return 0;
+        }
         /// <summary>
         /// Reports failures of the RAPI transport itself, as opposed to errors from the device
         /// call.
