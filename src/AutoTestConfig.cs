@@ -122,8 +122,7 @@ namespace FentaTra
         /// <summary>
         /// Picks the layout from the file name. A name ending in 'v' gets the single-file new
         /// format. Any other name gets the legacy pair: the main file plus a companion file named
-        /// with "2" appended. Any exception is swallowed, so a failed save leaves no trace for the
-        /// caller.
+        /// with "2" appended. Any exception is passed on to the caller.
         /// </summary>
         public void
         SaveConfig(string fileName)
@@ -186,7 +185,7 @@ namespace FentaTra
                 }
             }
             catch (Exception)
-            {}
+            { throw; }
         }
 
         /// <summary>
@@ -852,9 +851,9 @@ namespace FentaTra
             startOffset = GetDataFromBuffer(ref byData, startOffset, ref acHazard_TR);
             startOffset = GetDataFromBuffer(ref byData, startOffset, ref acHazard_TG);
             startOffset = GetDataFromBuffer(ref byData, startOffset, ref acHazard_RG);
+            startOffset = GetDataFromBuffer(ref byData, startOffset, ref acPassTR);
             startOffset = GetDataFromBuffer(ref byData, startOffset, ref acPassTG);
             startOffset = GetDataFromBuffer(ref byData, startOffset, ref acPassRG);
-            startOffset = GetDataFromBuffer(ref byData, startOffset, ref acPassTR);
 
             startOffset = GetDataFromBuffer(ref byData, startOffset, ref dcPassTR_lo);
             startOffset = GetDataFromBuffer(ref byData, startOffset, ref dcPassTR_hi);
@@ -1169,9 +1168,7 @@ namespace FentaTra
             {
                 b.Append($"{StringManager.GetString("IDS_SCRIPT_PI")},{StringManager.GetString("IDS_GOOD_TXT")},,,{piPassTh.ToString()}\r\n");
                 b.Append($",{StringManager.GetString("IDS_MARGINAL")},,,{piPassMarginalTh.ToString()}\r\n");
-                // The report shows the legacy Filter value even when version 6 keeps its filter in
-                // FilterV2.
-                b.Append($",{StringManager.GetString("IDS_SCRIPT_IMP_FILTER")},,,{EnumDescription.GetDescription(piFilter)}\r\n");
+                b.Append($",{StringManager.GetString("IDS_SCRIPT_IMP_FILTER")},,,{EnumDescription.GetDescription(version == 6 ? (Enum)piFilterV2 : piFilter)}\r\n");
                 b.Append($",{StringManager.GetString("IDS_SCRIPT_IMP_TERMMODE")},,,{Utility.TerminationModeText(piTermMode, true)}\r\n");
             }
 
@@ -1179,7 +1176,7 @@ namespace FentaTra
             {
                 b.Append($"{StringManager.GetString("IDS_SCRIPT_NOISE")},{StringManager.GetString("IDS_GOOD_TXT")},,,{noisePassTh.ToString()}\r\n");
                 b.Append($",{StringManager.GetString("IDS_MARGINAL")},,,{noisePassMarginalTh.ToString()}\r\n");
-                b.Append($",{StringManager.GetString("IDS_SCRIPT_IMP_FILTER")},,,{EnumDescription.GetDescription(noiseFilter)}\r\n");
+                b.Append($",{StringManager.GetString("IDS_SCRIPT_IMP_FILTER")},,,{EnumDescription.GetDescription(version == 6 ? (Enum)noiseFilterV2 : noiseFilter)}\r\n");
                 b.Append($",{StringManager.GetString("IDS_SCRIPT_IMP_TERMMODE")},,,{Utility.TerminationModeText(noiseTermMode, true)}\r\n");
             }
 
@@ -1197,7 +1194,7 @@ namespace FentaTra
                 b.Append($"{StringManager.GetString("IDS_IMPULSES")},{StringManager.GetString("IDS_GOOD_TXT")},,,{impNoisePass.ToString()}\r\n");
                 b.Append($",{StringManager.GetString("IDS_MARGINAL")},,,{impNoisePassMarginal.ToString()}\r\n");
                 b.Append($",{StringManager.GetString("IDS_SCRIPT_IMP_TIME")},,,{impNoiseDuration.ToString()}\r\n");
-                b.Append($",{StringManager.GetString("IDS_SCRIPT_IMP_FILTER")},,,{ EnumDescription.GetDescription(impNoiseFilter)}\r\n");
+                b.Append($",{StringManager.GetString("IDS_SCRIPT_IMP_FILTER")},,,{ EnumDescription.GetDescription(version == 6 ? (Enum)impNoiseFilterV2 : impNoiseFilter)}\r\n");
                 b.Append($",{StringManager.GetString("IDS_SCRIPT_IMP_TERMMODE")},,,{Utility.TerminationModeText(impNoiseTermMode, true) }\r\n");
                 b.Append($",{StringManager.GetString("IDS_SCRIPT_IMP_BLANKTIME")},,,{impNoiseBlankingTime.ToString()}\r\n");
             }
