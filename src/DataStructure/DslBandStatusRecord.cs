@@ -122,9 +122,8 @@ namespace FentaTra.DataStructure {
             return true;
         }
         public override int GetHashCode() {
-            // A null BandName throws here, so a record built with the default constructor must be
-            // given a name before hashing.
-            return BandName.GetHashCode() ^ 
+            // A null BandName, as after the default constructor, hashes as 0.
+            return (BandName == null ? 0 : BandName.GetHashCode()) ^ 
                 LineAttenuation.GetHashCode() ^ SignalAttenuation.GetHashCode() ^ 
                 SnrMargin.GetHashCode()       ^ TxPower.GetHashCode();
         }

@@ -152,9 +152,9 @@ namespace FentaTra.DataStructure {
             return true;
         }
         public override int GetHashCode() {
-            // Hashing throws if IpAddress or NetMask is null. Neither is set by the default
+            // A null IpAddress or NetMask hashes as zero. Neither is set by the default
             // constructor.
-            return Mode.GetHashCode() ^ IpAddress.GetHashCode() ^ NetMask.GetHashCode();
+            return Mode.GetHashCode() ^ (IpAddress == null ? 0 : IpAddress.GetHashCode()) ^ (NetMask == null ? 0 : NetMask.GetHashCode());
         }
     }
 }

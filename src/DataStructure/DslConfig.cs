@@ -336,11 +336,12 @@ namespace FentaTra.DataStructure {
         }
 
         public override int GetHashCode() {
-            // Any null address string throws here. Because XOR is used, equal pairs of field
+            // A null address string hashes as 0. Because XOR is used, equal pairs of field
             // hashes cancel each other out.
             return Type.GetHashCode() ^ Termination.GetHashCode() ^ WanMode.GetHashCode() ^ 
                 AtmConfig.GetHashCode() ^ PPPConfig.GetHashCode() ^ IPoEConfig.GetHashCode() ^ BridgeConfig.GetHashCode() ^
-                PingAddress.GetHashCode() ^ TraceAddress.GetHashCode() ^ HttpUrl.GetHashCode() ^ FtpUrl.GetHashCode() ^ VlanConfig.GetHashCode();
+                (PingAddress == null ? 0 : PingAddress.GetHashCode()) ^ (TraceAddress == null ? 0 : TraceAddress.GetHashCode()) ^
+                (HttpUrl == null ? 0 : HttpUrl.GetHashCode()) ^ (FtpUrl == null ? 0 : FtpUrl.GetHashCode()) ^ VlanConfig.GetHashCode();
         }
     }
 }
