@@ -136,9 +136,8 @@ namespace FentaTra.DataStructure {
 
         // Equality
         public override Boolean Equals(object other) {
-            // If other is null this throws instead of returning false. Note that the type check
-            // runs before the reference check.
-            if (other.GetType() != typeof(DslAtmConfig)) {
+            // Note that the type check runs before the reference check.
+            if (other == null || other.GetType() != typeof(DslAtmConfig)) {
                 return false;
             }
             if (Object.ReferenceEquals(other, this)) {

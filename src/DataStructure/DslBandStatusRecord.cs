@@ -91,7 +91,7 @@ namespace FentaTra.DataStructure {
         }
 
         public override Boolean Equals(object other) {
-            if (other.GetType() != typeof(DslBandStatusRecord)) {
+            if (other == null || other.GetType() != typeof(DslBandStatusRecord)) {
                 return false;
             }
             if (Object.ReferenceEquals(other, this)) {

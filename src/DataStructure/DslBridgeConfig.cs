@@ -131,7 +131,7 @@ namespace FentaTra.DataStructure {
         }
         // Equality
         public override Boolean Equals(object other) {
-            if (other.GetType() != typeof(DslBridgeConfig)) {
+            if (other == null || other.GetType() != typeof(DslBridgeConfig)) {
                 return false;
             }
             if (Object.ReferenceEquals(other, this)) {

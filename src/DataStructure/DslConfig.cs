@@ -287,7 +287,7 @@ namespace FentaTra.DataStructure {
         }
         // Equality
         public override Boolean Equals(object other) {
-            if (other.GetType() != typeof(DslConfig)) {
+            if (other == null || other.GetType() != typeof(DslConfig)) {
                 return false;
             }
             if (Object.ReferenceEquals(other, this)) {

@@ -127,7 +127,7 @@ namespace FentaTra.DataStructure {
         }
         // Equality
         public override Boolean Equals(object other) {
-            if (other.GetType() != typeof(DslIPoEConfig)) {
+            if (other == null || other.GetType() != typeof(DslIPoEConfig)) {
                 return false;
             }
             if (Object.ReferenceEquals(other, this)) {
@@ -147,9 +147,8 @@ namespace FentaTra.DataStructure {
             return true;
         }
         public override int GetHashCode() {
-            // This throws when IpAddress or NetMask is null, as it is after the default
-            // constructor.
-            return Mode.GetHashCode() ^ IpAddress.GetHashCode() ^ NetMask.GetHashCode();
+            // A null IpAddress or NetMask, as after the default constructor, hashes as 0.
+            return Mode.GetHashCode() ^ (IpAddress == null ? 0 : IpAddress.GetHashCode()) ^ (NetMask == null ? 0 : NetMask.GetHashCode());
         }
     }
 }

@@ -66,8 +66,7 @@ namespace FentaTra.DataStructure {
 
         // Equality
         public override Boolean Equals(object other) {
-            // If other is null this throws instead of returning false.
-            if (other.GetType() != typeof(DslLineFailureRecord)) {
+            if (other == null || other.GetType() != typeof(DslLineFailureRecord)) {
                 return false;
             }
             if (Object.ReferenceEquals(other, this)) {

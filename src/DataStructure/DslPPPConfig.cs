@@ -129,7 +129,7 @@ namespace FentaTra.DataStructure {
         }
         // Equality
         public override Boolean Equals(object other) {
-            if (other.GetType() != typeof(DslPPPConfig)) {
+            if (other == null || other.GetType() != typeof(DslPPPConfig)) {
                 return false;
             }
             if (Object.ReferenceEquals(other, this)) {

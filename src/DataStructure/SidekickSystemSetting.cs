@@ -885,7 +885,7 @@ namespace FentaTra.DataStructure
         /// </summary>
         public override bool Equals(object other)
         {
-            if (other.GetType() != typeof(SystemSettingsV8))
+            if (other == null || other.GetType() != typeof(SystemSettingsV8))
                 return false;
             if (Object.ReferenceEquals(other, this))
                 return true;
@@ -979,7 +979,7 @@ namespace FentaTra.DataStructure
 
         public override bool Equals(object other)
         {
-            if (other.GetType() != typeof(ToneConfiguration))
+            if (other == null || other.GetType() != typeof(ToneConfiguration))
                 return false;
             if (Object.ReferenceEquals(other, this))
                 return true;

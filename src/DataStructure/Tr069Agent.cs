@@ -219,7 +219,7 @@ namespace FentaTra.DataStructure
         /// </summary>
         public override bool Equals(object other)
         {
-            if (other.GetType() != typeof(DslProfileConfig))
+            if (other == null || other.GetType() != typeof(DslProfileConfig))
                 return false;
 
             if (object.ReferenceEquals(other, this))
@@ -872,7 +872,7 @@ namespace FentaTra.DataStructure
 
         public override bool Equals(object other)
         {
-            if (other.GetType() != typeof(DslRecord))
+            if (other == null || other.GetType() != typeof(DslRecord))
                 return false;
 
             if (object.ReferenceEquals(other, this)) 
@@ -1025,7 +1025,7 @@ namespace FentaTra.DataStructure
 
         public override bool Equals(object other)
         {
-            if (other.GetType() != typeof(DslShowtimeRecord))
+            if (other == null || other.GetType() != typeof(DslShowtimeRecord))
                 return false;
 
             if (object.ReferenceEquals(other, this))
