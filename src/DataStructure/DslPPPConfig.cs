@@ -37,6 +37,7 @@ namespace FentaTra.DataStructure {
         public void Read(Stream input) {
             XmlTextReader reader;
             reader = new XmlTextReader(input);
+            reader.XmlResolver = null;
             Read(reader);
         }
 
@@ -150,9 +151,8 @@ namespace FentaTra.DataStructure {
             return true;
         }
         public override int GetHashCode() {
-            // This throws if Username or Password is null, which they are after the default
-            // constructor.
-            return Authentication.GetHashCode() ^ Username.GetHashCode() ^ Password.GetHashCode();
+            // Username or Password is null after the default constructor and hashes as 0.
+            return Authentication.GetHashCode() ^ (Username == null ? 0 : Username.GetHashCode()) ^ (Password == null ? 0 : Password.GetHashCode());
         }
     }
 }

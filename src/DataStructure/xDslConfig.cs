@@ -57,6 +57,7 @@ namespace FentaTra.DataStructure
             this.isBondedMode = false;
             
             XmlTextReader reader = new XmlTextReader(input);
+            reader.XmlResolver = null;
             while (reader.Read())
             {
                 if (reader.NodeType != XmlNodeType.Element)
