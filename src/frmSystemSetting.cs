@@ -122,8 +122,9 @@ namespace FentaTra
                 writeFs.Close();
                 loadedSetting = CopySetting(editedSetting);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
 

@@ -211,7 +211,7 @@ namespace FentaTra.DataStructure
 
         /// <summary>
         /// Writes 26 bytes: four Int32s, a UInt16, three Int16s and an Int32. Write failures are
-        /// swallowed and can leave a partial record.
+        /// passed on to the caller and can leave a partial record.
         /// </summary>
         public void SaveImpNoiseParameter(System.IO.BinaryWriter bw, bool oldFilterEnum)
         {
@@ -235,6 +235,7 @@ namespace FentaTra.DataStructure
             }
             catch (Exception)
             {
+                throw;
             }
 
             return;

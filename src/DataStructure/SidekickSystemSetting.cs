@@ -413,7 +413,7 @@ namespace FentaTra.DataStructure
 
         /// <summary>
         /// Writes fields in the same order and widths as LoadSystemSetting reads them. Exceptions
-        /// are swallowed, so a failed write can leave a partial record on the stream.
+        /// are passed on to the caller; a failed write can leave a partial record on the stream.
         /// </summary>
         public void SaveSystemSetting(BinaryWriter bw)
         {
@@ -565,6 +565,7 @@ namespace FentaTra.DataStructure
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
