@@ -116,21 +116,22 @@ namespace FentaTra.DataStructure
                     // A "locked" element marks the file as a profile, which makes Write emit the
                     // lock, name and type elements.
                     case "locked":
-                        // reader.Value is read while positioned on the element start, not its text
-                        // content.
-                        this.DslExtenstion.CBuffer = reader.Value;
+                        // The text content of the element is read as the lock value.
+                        this.DslExtenstion.LockValue = reader.ReadString();
                         this.isProfile = true;
                         break;
                     case "type":
-                        this.DslExtenstion.DslTypeValue = reader.Value;
+                        this.DslExtenstion.DslTypeString = reader.GetAttribute("d");
+                        this.DslExtenstion.DslTypeValue = reader.ReadString();
                         break;
                     case "name":
-                        this.DslExtenstion.CBuffer = reader.Value;
+                        this.DslExtenstion.CBuffer = reader.ReadString().Trim();
                         break;
                     //to deal with isolated setting
                     case "bonding_mode":
                         this.isBondedMode = true;
-                        this.DslExtenstion.BondedTypeValueAttr = reader.Value;
+                        this.DslExtenstion.BondedType_d = reader.GetAttribute("d");
+                        this.DslExtenstion.BondedTypeValueAttr = reader.ReadString();
                         break;                    
                     
                 }//end of switch
@@ -181,11 +182,11 @@ namespace FentaTra.DataStructure
         }
 
         /// <summary>
-        /// Throws on a null argument because GetType is called before any null check.
+        /// Returns false for a null argument or an argument of another type.
         /// </summary>
         public override bool Equals(object other)
         {
-            if (other.GetType() != typeof(xDslConfig))
+            if (other == null || other.GetType() != typeof(xDslConfig))
                 return false;
             if (Object.ReferenceEquals(other, this))
                 return true;
