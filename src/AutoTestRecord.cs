@@ -424,14 +424,14 @@ namespace FentaTra
                             case VpUnit.MetersPerMSec:
                                 return (double)newCableVp * 1000.0f;
                             case VpUnit.KFtPerMSec:
-                                return (double)newCableVp * SidekickDesktopSettings.CfKmToKFt * 1000.0f;
+                                return (double)newCableVp * SidekickDesktopSettings.CfKmToKFt;
                             case VpUnit.FeetPerMSec:
-                                return (double)newCableVp * SidekickDesktopSettings.CfKmToKFt * 1000.0f * 1000.0f;
+                                return (double)newCableVp * SidekickDesktopSettings.CfKmToKFt * 1000.0f;
                             case VpUnit.mPerUSecDiv2:
                                 // Same unit in and out, so the undoubled source is returned.
                                 return (double)srcCableVp;
                             case VpUnit.FtPerUSec:
-                                return (double)newCableVp * SidekickDesktopSettings.CfKmToKFt * 1000.0f;
+                                return (double)newCableVp * SidekickDesktopSettings.CfKmToKFt;
                         }
                     }
                     break;

@@ -158,13 +158,13 @@ namespace FentaTra.Fed
                         case VpUnit.MetersPerMSec:
                             return vpx2 * 1000.0;
                         case VpUnit.KFtPerMSec:
-                            return 3273.6 * vpx2;
+                            return 3.2736 * vpx2;
                         case VpUnit.FeetPerMSec:
-                            return 3273600.0 * vpx2;
+                            return 3273.6 * vpx2;
                         case VpUnit.mPerUSecDiv2:
                             return srcCableVp;
                         case VpUnit.FtPerUSec:
-                            return 3273.6 * vpx2;
+                            return 3.2736 * vpx2;
                     }
                     break;
                 }
