@@ -306,7 +306,7 @@ namespace FentaTra.Fed
 
             set
             {
-                value = isVoltageIncluded;
+                isVoltageIncluded = value;
                 _repository.IsVoltageIncluded = value;
                 OnPropertyChanged("IsVoltageIncluded");
             }
@@ -322,7 +322,7 @@ namespace FentaTra.Fed
 
             set
             {
-                bool b = isResIncluded;
+                isResIncluded = value;
                 OnPropertyChanged("IsResIncluded");
             }
         }
@@ -337,7 +337,7 @@ namespace FentaTra.Fed
 
             set
             {
-                bool b = isLCIncluded;
+                isLCIncluded = value;
                 OnPropertyChanged("IsLCIncluded");
             }
         }
@@ -352,7 +352,7 @@ namespace FentaTra.Fed
 
             set
             {
-                bool b = isLenIncluded;
+                isLenIncluded = value;
                 OnPropertyChanged("IsLenIncluded");
             }
         }
@@ -367,7 +367,7 @@ namespace FentaTra.Fed
 
             set
             {
-                bool b = isCapBalIncluded;
+                isCapBalIncluded = value;
                 OnPropertyChanged("IsCapBalIncluded");
             }
         }
@@ -382,7 +382,7 @@ namespace FentaTra.Fed
 
             set
             {
-                bool b = isLongBalIncluded;
+                isLongBalIncluded = value;
                 OnPropertyChanged("IsLongBalIncluded");
             }
         }
@@ -397,7 +397,7 @@ namespace FentaTra.Fed
 
             set
             {
-                bool b = isLossIncluded;
+                isLossIncluded = value;
                 OnPropertyChanged("IsLossIncluded");
             }
         }
@@ -412,7 +412,7 @@ namespace FentaTra.Fed
 
             set
             {
-                bool b = isNoiseIncluded;
+                isNoiseIncluded = value;
                 OnPropertyChanged("IsNoiseIncluded");
             }
         }
@@ -427,7 +427,7 @@ namespace FentaTra.Fed
 
             set
             {
-                bool b = isPiIncluded;
+                isPiIncluded = value;
                 OnPropertyChanged("IsPiIncluded");
             }
         }
@@ -440,8 +440,8 @@ namespace FentaTra.Fed
             }
             set
             {
-                bool b = isNoiseBalIncluded;
-                OnPropertyChanged("IsNoiseIncluded");
+                isNoiseBalIncluded = value;
+                OnPropertyChanged("IsNoiseBalIncluded");
             }
         }
         public bool IsResBalIncluded
@@ -453,8 +453,8 @@ namespace FentaTra.Fed
             }
             set
             {
-                bool b = isResBalIncluded;
-                OnPropertyChanged(" IsResBalIncluded");
+                isResBalIncluded = value;
+                OnPropertyChanged("IsResBalIncluded");
             }
         }
         public bool IsLoopResIncluded
@@ -466,7 +466,7 @@ namespace FentaTra.Fed
             }
             set
             {
-                bool b = isLoopResIncluded;
+                isLoopResIncluded = value;
                 OnPropertyChanged("IsLoopResIncluded");
             }
         }
@@ -479,7 +479,7 @@ namespace FentaTra.Fed
             }
             set
             {
-                bool b = isWLossIncluded;
+                isWLossIncluded = value;
                 OnPropertyChanged("IsWLossIncluded");
             }
         }
@@ -492,7 +492,7 @@ namespace FentaTra.Fed
             }
             set
             {
-                bool b = isImpulseNoiseIncluded;
+                isImpulseNoiseIncluded = value;
                 OnPropertyChanged("IsImpulseNoiseIncluded");
             }
         }
@@ -504,7 +504,7 @@ namespace FentaTra.Fed
             }
             set
             {
-                value = _activeRecord._PI.TermMode;
+                _activeRecord._PI.TermMode = value;
                 OnPropertyChanged("PiFedTerminationMode");
             }
         }
@@ -516,8 +516,8 @@ namespace FentaTra.Fed
             }
             set
             {
-                value = _activeRecord._PI.FilterType;
-                OnPropertyChanged("PiFedTerminationMode");
+                _activeRecord._PI.FilterType = value;
+                OnPropertyChanged("PiFedFilterTypeTag");
             }
         }
         public FedTerminationMode NoiseFedTerminationMode
@@ -528,8 +528,8 @@ namespace FentaTra.Fed
             }
             set
             {
-                value = _activeRecord._Noise.TermMode;
-                OnPropertyChanged("PiFedTerminationMode");
+                _activeRecord._Noise.TermMode = value;
+                OnPropertyChanged("NoiseFedTerminationMode");
             }
         }
         public FilterTypeTag NoiseFedFilterTypeTag
@@ -540,8 +540,8 @@ namespace FentaTra.Fed
             }
             set
             {
-                value = _activeRecord._Noise.FilterType;
-                OnPropertyChanged("PiFedTerminationMode");
+                _activeRecord._Noise.FilterType = value;
+                OnPropertyChanged("NoiseFedFilterTypeTag");
             }
         }
         public FedTerminationMode ImpulseNoiseFedTerminationMode
@@ -552,8 +552,8 @@ namespace FentaTra.Fed
             }
             set
             {
-                value = _activeRecord._ImpulseNoise.TermMode;
-                OnPropertyChanged("PiFedTerminationMode");
+                _activeRecord._ImpulseNoise.TermMode = value;
+                OnPropertyChanged("ImpulseNoiseFedTerminationMode");
             }
         }
         public FilterTypeTag ImpulseNoiseFedFilterTypeTag
@@ -564,8 +564,8 @@ namespace FentaTra.Fed
             }
             set
             {
-                value = _activeRecord._ImpulseNoise.Filter;
-                OnPropertyChanged("PiFedTerminationMode");
+                _activeRecord._ImpulseNoise.Filter = value;
+                OnPropertyChanged("ImpulseNoiseFedFilterTypeTag");
             }
         }
         public ImpBlankingTime ImpulseNoiseFedBlankingTime
@@ -576,8 +576,8 @@ namespace FentaTra.Fed
             }
             set
             {
-                value = _activeRecord._ImpulseNoise.BlankingTime;
-                OnPropertyChanged("PiFedTerminationMode");
+                _activeRecord._ImpulseNoise.BlankingTime = value;
+                OnPropertyChanged("ImpulseNoiseFedBlankingTime");
             }
         }
         #endregion[public get/set methods]
@@ -751,8 +751,8 @@ namespace FentaTra.Fed
         public void ProcessResBalView()
         {
             isResBalIncluded = _repository.IsResBalIncluded;
-            _ResBalItems.Add(new FedAutoTestConfigModel(StringManager.GetString("IDS_RES_BALANCE") + " (%)", StringManager.GetTelcoPairStr("IDS_RG"), " ", "<=", string.Format("{0}", _activeRecord._ResBalance.PassTG)));
-            _ResBalItems.Add(new FedAutoTestConfigModel(StringManager.GetString("IDS_RES_BALANCE") + " (%)", StringManager.GetTelcoPairStr("IDS_TG"), "", "<=", string.Format("{0}", _activeRecord._ResBalance.PassRG)));
+            _ResBalItems.Add(new FedAutoTestConfigModel(StringManager.GetString("IDS_RES_BALANCE") + " (%)", StringManager.GetTelcoPairStr("IDS_RG"), " ", "<=", string.Format("{0}", _activeRecord._ResBalance.PassRG)));
+            _ResBalItems.Add(new FedAutoTestConfigModel(StringManager.GetString("IDS_RES_BALANCE") + " (%)", StringManager.GetTelcoPairStr("IDS_TG"), "", "<=", string.Format("{0}", _activeRecord._ResBalance.PassTG)));
             _ResBalItems.Add(new FedAutoTestConfigModel("( Pass (%) )", " ", "", "<", _activeRecord._ResBalance.pass.ToString()));
         }
         public void ProcessWLossView()
@@ -1206,9 +1206,8 @@ namespace FentaTra.Fed
                                 if (p_Entity._ResBalance.Included > 0)
                                 {
                                     wfile.Write(1);
-                                    // RG is written before TG here. The display rows pair these
-                                    // fields with the opposite labels, so keep this write order
-                                    // fixed regardless of how the rows read.
+                                    // RG is written before TG here. Keep this write order fixed
+                                    // regardless of how the rows read.
                                     wfile.Write((float)p_Entity._ResBalance.PassRG);
                                     wfile.Write((float)p_Entity._ResBalance.PassTG);
                                     wfile.Write((float)p_Entity._ResBalance.pass);
