@@ -22,9 +22,9 @@ namespace FentaTra.Fed
         Dictionary<string, float> lengthValue;
 
         private FedAutoTestRecord entity;
-        public float TRNanoFarad { get { return _TRNanofarad; } set { value = _TRNanofarad; RaisePropertyChangedEvent("TRNanoFarad"); }}
-        public float TGNanoFarad { get { return _TGNanofarad; } set { value = _TGNanofarad; RaisePropertyChangedEvent("TGNanoFarad"); } }
-        public float RGNanoFarad { get { return _RGNanofarad; } set { value = _RGNanofarad; RaisePropertyChangedEvent("RGNanoFarad"); } }
+        public float TRNanoFarad { get { return _TRNanofarad; } set { _TRNanofarad = value; RaisePropertyChangedEvent("TRNanoFarad"); }}
+        public float TGNanoFarad { get { return _TGNanofarad; } set { _TGNanofarad = value; RaisePropertyChangedEvent("TGNanoFarad"); } }
+        public float RGNanoFarad { get { return _RGNanofarad; } set { _RGNanofarad = value; RaisePropertyChangedEvent("RGNanoFarad"); } }
 
         private FedAutoTestModelView modelView;
         public FedAutoTestRepository(string filePath, FedAutoTestModelView modelView)
@@ -53,19 +53,19 @@ namespace FentaTra.Fed
         public int DataLength
         {
             get { return _dataLength; }
-            set { value = _dataLength; RaisePropertyChangedEvent("DataLength"); }
+            set { _dataLength = value; RaisePropertyChangedEvent("DataLength"); }
         }
 
         public string FilePath
         {
             get { return _filePath; }
-            set { value = _filePath; RaisePropertyChangedEvent("FilePath"); }
+            set { _filePath = value; RaisePropertyChangedEvent("FilePath"); }
         }
 
         public Dictionary<float, float> FedDataForGraph
         {
             get { return chartData; }
-            set { value = chartData; RaisePropertyChangedEvent("FedDataForGraph"); }
+            set { chartData = value; RaisePropertyChangedEvent("FedDataForGraph"); }
         }
 
         private ObservableCollection<FedAutoTestModel> p_FedRecordList;
@@ -74,7 +74,7 @@ namespace FentaTra.Fed
             get { return p_FedRecordList; }
             set
             {
-                value = p_FedRecordList;
+                p_FedRecordList = value;
                 RaisePropertyChangedEvent("FedRecords");
             }
         }
@@ -85,7 +85,7 @@ namespace FentaTra.Fed
             get { return p_FedWidebandList; }
             set
             {
-                value = p_FedWidebandList;
+                p_FedWidebandList = value;
                 RaisePropertyChangedEvent("FedWidebandList");
             }
         }
