@@ -772,7 +772,7 @@ namespace FentaTra.Fed
             float holdValue = value;
             // Picks the unit by repeated division: 47,000 becomes 47 with unitIndex 1, shown as
             // "47 kΩ".
-            while (holdValue > 1000.0F)
+            while (holdValue > 1000.0F && unitIndex < units.Length - 1)
             {
                 unitIndex += 1;
                 holdValue /= 1000.0F;

@@ -72,14 +72,14 @@ namespace FentaTra.Fed
         }
 
         /// <summary>
-        /// Setting capacitance through the properties treats the arguments as per km when the unit
-        /// is not feet, despite the PerMile names.
+        /// Capacitance arguments are stored as per mile, matching the PerMile names, whatever the
+        /// default length unit.
         /// </summary>
         public WirePropertyComputation(double vp, double tgrgCapPerMile, double trCapPerMile)
         {
             this.VpPercent = vp;
-            this.TGRGCapacitance = tgrgCapPerMile;
-            this.TRCapacitance = trCapPerMile;
+            this.TGRGCapPerMile = tgrgCapPerMile;
+            this.TRCapPerMile = trCapPerMile;
         }
 
         public string GetDisplayStringForResistance(float value)
@@ -93,7 +93,7 @@ namespace FentaTra.Fed
 
             // Divides by 1000 per step, e.g. 2,500,000 becomes 2.5 with magnitude 2, shown as "2.5
             // MΩ".
-            while (f > 1000)
+            while (f > 1000 && magnitude < suffix.Length - 1)
             {
                 magnitude++;
                 f /= 1000;
@@ -106,7 +106,7 @@ namespace FentaTra.Fed
             else if (magnitude == 2) rtnVal = string.Format("{0}{1:0.0}", leadingString, f);
             else rtnVal = string.Format("{0}{1:0.0}", leadingString, f);
 
-            // Values of 1000 GΩ or more push magnitude past 3 and index past the end of suffix.
+            // Values of 1000 GΩ or more stay at magnitude 3 and are shown in GΩ.
             rtnVal += " " + suffix[magnitude];
             return rtnVal;
         }
