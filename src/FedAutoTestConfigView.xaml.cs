@@ -547,7 +547,10 @@ namespace FentaTra
 
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
         }
 
         /// <summary>
@@ -1205,7 +1208,7 @@ namespace FentaTra
             if (!IsInitialized) return;
             FilterTypeTag itm = (FilterTypeTag)(sender as ComboBox).SelectedItem;
        
-            mp_ModelView.ActiveRecord._PI.FilterType = itm;      
+            _activeRecord._PI.FilterType = mp_ModelView.ActiveRecord._PI.FilterType = itm;
             mp_ModelView.ProcessPIFilterUpdate(itm); 
         }
 
