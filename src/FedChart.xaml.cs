@@ -66,7 +66,12 @@ namespace FentaTra
                 return;
             }
 
-            KeyValuePairList = keyValueList;
+            var items = keyValueList.ToList();
+            KeyValuePairList.Clear();
+            foreach (var item in items)
+            {
+                KeyValuePairList.Add(item);
+            }
         }
 
         public void GetBaseLine(ObservableCollection<KeyValuePair<float, float>> basekeyValueList)
@@ -76,7 +81,12 @@ namespace FentaTra
                 return;
             }
 
-            AdslReferenceLine = basekeyValueList;
+            var baseItems = basekeyValueList.ToList();
+            AdslReferenceLine.Clear();
+            foreach (var item in baseItems)
+            {
+                AdslReferenceLine.Add(item);
+            }
         }
 
         private void DataLine_MouseMove(object sender, MouseEventArgs e)
@@ -108,6 +118,7 @@ namespace FentaTra
                 // 1.21.
                 this.scaleTranform.ScaleX *= delta; // Here we zoom in by a silly hardcodded scalefactor
                 this.wbLineChart.Width *= delta;
+                e.Handled = true;
                 return;
             }
 
