@@ -151,6 +151,7 @@ namespace FentaTra
                 //get scale of the print wrt to screen of WPF visual
                 double scale = Math.Min(capabilities.PageImageableArea.ExtentWidth / this.dataGrid.ActualWidth, capabilities.PageImageableArea.ExtentHeight / dataGrid.ActualHeight);
                 //Transform the Visual (i.e. your user control
+                Transform oldTransform = dataGrid.LayoutTransform;
                 dataGrid.LayoutTransform = new ScaleTransform(scale, scale);
                 //Get the size of the printer page
                 Size sz = new Size(capabilities.PageImageableArea.ExtentWidth, capabilities.PageImageableArea.ExtentHeight);
@@ -159,6 +160,10 @@ namespace FentaTra
                 dataGrid.Arrange(new Rect(new System.Windows.Point(capabilities.PageImageableArea.OriginWidth, capabilities.PageImageableArea.OriginHeight), sz));
                 //now print the visual to printer to fit on the one page.
                 printDialog.PrintVisual(dataGrid, "Page WPF Print");
+                //restore the on-screen transform and layout
+                dataGrid.LayoutTransform = oldTransform;
+                UIElement gridParent = VisualTreeHelper.GetParent(dataGrid) as UIElement;
+                if (gridParent != null) { gridParent.InvalidateMeasure(); gridParent.InvalidateArrange(); }
             }
         }
 
@@ -233,6 +238,8 @@ namespace FentaTra
                                             this.Dispatcher.Invoke(System.Windows.Threading.DispatcherPriority.Normal, (Action)(()
                                             =>
                                             {
+                                                try
+                                                {
                                                 saveStream = VisualPrint.Helper.CreatePngImage(((TabItem)this.tc.Items[0]).Content as FrameworkElement);
                                                 VisualPrint.Helper.SavePngImageToDisk(saveStream, @"c:\temp\one.png");
                                                 // Switching tabs and waiting again gives the second
@@ -245,14 +252,26 @@ namespace FentaTra
                                                     this.Dispatcher.Invoke(System.Windows.Threading.DispatcherPriority.Normal, (Action)(()
                                                     =>
                                                     {
+                                                        try
+                                                        {
                                                         saveStream2 = VisualPrint.Helper.CreatePngImage(((TabItem)this.tc.Items[1]).Content as FrameworkElement);
 
                                                         VisualPrint.Helper.SavePngImageToDisk(saveStream2, @"c:\temp\two.png");
 
                                                         this.SaveTabControlToBitMap(filename);
+                                                        }
+                                                        catch (Exception)
+                                                        {
+                                                            System.Windows.MessageBox.Show("Save Fed Record Fail", this.FileName, MessageBoxButton.OK);
+                                                        }
 
                                                     }));
                                                 })).Start();
+                                                }
+                                                catch (Exception)
+                                                {
+                                                    System.Windows.MessageBox.Show("Save Fed Record Fail", this.FileName, MessageBoxButton.OK);
+                                                }
                                             }));
                                         });
                         new Thread(ts).Start();
@@ -287,13 +306,13 @@ namespace FentaTra
                 using (DrawingContext dc = dv.RenderOpen())
                 {
                     dc.DrawImage(bitmapFrame1, new Rect(0, 0, w1, h1));
-                    // The second image starts 50 pixels below the first. With a target 2 × h1 high
-                    // and h1 = 600, it starts at y = 650 and 550 of its rows fit.
+                    // The second image starts 50 pixels below the first. The target is made wide
+                    // and tall enough to hold all of its rows and columns.
                     dc.DrawImage(bitmapFrame2, new Rect(0, h1 + 50, w2, h2));
                 }
                 // At 96 DPI one device-independent unit is one pixel, so the Rect sizes above are
                 // in pixels.
-                RenderTargetBitmap rtb = new RenderTargetBitmap(w1, h1 * 2, 96, 96, System.Windows.Media.PixelFormats.Pbgra32);
+                RenderTargetBitmap rtb = new RenderTargetBitmap(Math.Max(w1, w2), Math.Max(h1 * 2, h1 + 50 + h2), 96, 96, System.Windows.Media.PixelFormats.Pbgra32);
                 rtb.Render(dv);
 
                 PngBitmapEncoder encoder = new PngBitmapEncoder();
@@ -326,7 +345,7 @@ namespace FentaTra
             if (info != null)
             {
                 fileName = info.Name;
-                fileName = fileName.Replace(".fatrv", ".txt");
+                fileName = System.IO.Path.ChangeExtension(fileName, ".txt");
             }
             var fullname =System.IO.Path.Combine(path, fileName);
             return fullname;
