@@ -98,6 +98,7 @@ namespace FentaTra.Forms
         {
             InitializeComponent();
             InitializeStrings();
+            vlanPriorityValue.ValueChanged += (s, args) => vlanPriorityValue_MouseUp(s, null);
         }
         private void InitializeStrings()
         {
@@ -167,9 +168,10 @@ namespace FentaTra.Forms
                     termination.SelectedIndex = 1;
                 }
                 atmGroupBox.Visible = this.config.Termination == DslTermination.ATM;
-                // vpiValue and vciValue have a designer maximum of 1000; a stored value outside
-                // the range throws and is reported by the catch below.
+                // vpiValue has a designer maximum of 1000; a stored value outside the range throws
+                // and is reported by the catch below. vciValue's maximum is raised to fit the stored value.
                 vpiValue.Value = this.config.AtmConfig.Vpi;
+                vciValue.Maximum = Math.Max(vciValue.Maximum, this.config.AtmConfig.Vci);
                 vciValue.Value = this.config.AtmConfig.Vci;
                 if (this.config.AtmConfig.Mulitplexing == AtmMultiplexing.VcMux)
                 {
@@ -545,6 +547,7 @@ namespace FentaTra.Forms
                     termination.SelectedIndex = 1;
                 }                
                 vpiValue.Value = config.AtmConfig.Vpi;
+                vciValue.Maximum = Math.Max(vciValue.Maximum, config.AtmConfig.Vci);
                 vciValue.Value = config.AtmConfig.Vci;
 
                 if (config.AtmConfig.Mulitplexing == AtmMultiplexing.VcMux)
@@ -759,8 +762,8 @@ namespace FentaTra.Forms
 
         private void vlanPriorityValue_MouseUp(object sender, MouseEventArgs e)
         {
-            // The designer sets no maximum here, so the 0..7 priority range is checked only when
-            // the mouse is released; out-of-range values reset to 0.
+            // The designer sets no maximum here, so the 0..7 priority range is checked when the
+            // mouse is released and when the value changes; out-of-range values reset to 0.
             if (vlanPriorityValue.Value > 7)
             {
                 MessageBox.Show("Value Range : 0 - 7"); 
