@@ -184,6 +184,16 @@ namespace FentaTra
             {
                 InitDslType(fileName);
             }
+            else
+            {
+                elock = null;
+                etype = null;
+                ename = null;
+                etypeValue = null;
+                eBondedValue = null;
+                eBondedAttValue = null;
+                indexBonded = -1;
+            }
             using (FileStream fileStream = new FileStream(fileName, FileMode.Open, FileAccess.Read))
             {
                 try
@@ -200,11 +210,11 @@ namespace FentaTra
                     }
                     // When etype is "AUTO" or "ADSL" that type is used; anything else, including a
                     // value not listed here, falls back to VDSL.
-                    if (etype.Equals("AUTO"))
+                    if ("AUTO".Equals(etype))
                     {
                         xDslType = DslType.AUTO;
                     }
-                    else if (etype.Equals("ADSL"))
+                    else if ("ADSL".Equals(etype))
                     {
                         xDslType = DslType.ADSL;
                     }
@@ -233,9 +243,11 @@ namespace FentaTra
                         Record.DslExtenstion.BondedType_d = eBondedValue;
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
                     //load from fail
+                    MessageBox.Show(ex.Message);
+                    Record = new FentaTra.DataStructure.xDslConfig();
                 }
                 finally
                 {
