@@ -950,6 +950,7 @@ namespace FentaTra
 
 					oldX = e.X;
 					oldY = e.Y;
+					g.Dispose();
 				}
 				else
 				{
@@ -984,6 +985,7 @@ namespace FentaTra
 						oldX = (int)ptNew.X;
 						oldY = (int)ptNew.Y;
 					}
+					g.Dispose();
 				}
 			}
 			else
