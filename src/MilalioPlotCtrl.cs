@@ -1132,10 +1132,13 @@ namespace FentaTra
             if ((X2 - X1) < xGridCnt)
                 return;
 
+            int tempStartIndex = startIndex;
+            int tempEndIndex = endIndex;
+            float tempRange = range;
             endIndex = X2;
             startIndex = X1;
 
-            // The X limits are restored when the Y check rejects the zoom.
+            // The window and X limits are restored when the Y check rejects the zoom.
             float tempfXmax = fXmax;
             float tempfXmin = fXmin;
             fXmin = (XMin + startIndex * HzPerPoint);
@@ -1146,6 +1149,9 @@ namespace FentaTra
             {
                 fXmax = tempfXmax;
                 fXmin = tempfXmin;
+                startIndex = tempStartIndex;
+                endIndex = tempEndIndex;
+                range = tempRange;
                 return;
             }
 
@@ -1267,6 +1273,9 @@ namespace FentaTra
             // first.
             YDown = (int)p1.Y;
 
+            int tempStartIndex = startIndex;
+            int tempEndIndex = endIndex;
+            float tempRange = range;
             endIndex = X2;
             startIndex = X1;
 
@@ -1280,6 +1289,9 @@ namespace FentaTra
             {
                 fXmax = tempfXmax;
                 fXmin = tempfXmin;
+                startIndex = tempStartIndex;
+                endIndex = tempEndIndex;
+                range = tempRange;
                 return;
             }
 
@@ -1520,6 +1532,7 @@ namespace FentaTra
                         oldY = (int)newPoint.Y;
                     }
                 }
+                g.Dispose();
             }
             else
             {
