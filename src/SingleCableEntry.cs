@@ -44,8 +44,8 @@ namespace FentaTra
         public SingleCableEntry()
         {
             // Defaults stay in effect for any field a parsed line leaves out, because the string
-            // constructor only overwrites fields it finds. The parameterless constructor does not
-            // set these defaults for that path, so the parser assigns fields one by one.
+            // constructor only overwrites fields it finds. The string constructor chains to this
+            // one to get them.
             cableName = StringManager.GetString("IDS_SD_UNKNOWN");
             cableDia = StringManager.GetString("IDS_SD_UNKNOWN");
             cableMaterial = CableMaterial.Copper_Cu;
@@ -232,7 +232,7 @@ namespace FentaTra
         /////////////////////////////////////////////////////////////////////
         //  Construction from a comma separated line
         /////////////////////////////////////////////////////////////////////
-        public SingleCableEntry(String data)
+        public SingleCableEntry(String data) : this()
         {
             char[] splitChar = { ',' };
             string[] tmparray;
