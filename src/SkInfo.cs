@@ -71,9 +71,9 @@ namespace FentaTra
 
 		private void SkInfo_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
 		{
-			// Only the invalidated region is filled, so each repaint draws its gradient centred on
-			// that clip area, not on the whole control.
-			Rectangle rect = e.ClipRectangle; 
+			// The gradient is laid out over the whole client area, so each repaint draws the same
+			// gradient, and the graphics clip limits drawing to the invalidated region.
+			Rectangle rect = this.ClientRectangle; 
 			if ( rect.IsEmpty )
 			{
 				return;
