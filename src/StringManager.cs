@@ -86,14 +86,20 @@ namespace FentaTra {
                 // in which it will always default to the US version on first load
                 // and then reload the cultural DLL in the second load of the software
                 if (ase == null || LocRM == null) {
-                    ase = System.Reflection.Assembly.LoadFile(
-                        startupPath + "\\" + ci.Name + "\\" + "Strings." + ci.Name + ".dll");
-                    LocRM = new System.Resources.ResourceManager("Strings", ase);
+                    try {
+                        ase = System.Reflection.Assembly.LoadFile(
+                            startupPath + "\\" + ci.Name + "\\" + "Strings." + ci.Name + ".dll");
+                        LocRM = new System.Resources.ResourceManager("Strings", ase);
+                    } catch (Exception) {
+                    }
                 }
                 if (aseSec == null || SecRM == null) {
-                    aseSec = System.Reflection.Assembly.LoadFile(
-                        startupPath + "\\" + ci.Name + "\\" + "Strings." + ci.Name + "-sec.dll");
-                    SecRM = new System.Resources.ResourceManager("Strings", aseSec);
+                    try {
+                        aseSec = System.Reflection.Assembly.LoadFile(
+                            startupPath + "\\" + ci.Name + "\\" + "Strings." + ci.Name + "-sec.dll");
+                        SecRM = new System.Resources.ResourceManager("Strings", aseSec);
+                    } catch (Exception) {
+                    }
                 }
                 // Lookup order is the primary table, then the secondary table, then a visible
                 // "**tag**" marker, so a missing ID shows up on screen instead of as blank text.
@@ -107,6 +113,22 @@ namespace FentaTra {
                     strData = "**" + tag + "**";
                 }
             } catch (Exception) {
+                strData = null;
+                try {
+                    if (LocRM != null) {
+                        strData = LocRM.GetString(tag, ci);
+                    }
+                } catch (Exception) {
+                }
+                try {
+                    if (strData == null && SecRM != null) {
+                        strData = SecRM.GetString(tag, ci);
+                    }
+                } catch (Exception) {
+                }
+                if (strData == null) {
+                    strData = "**" + tag + "**";
+                }
             }
             return strData;
         }
