@@ -108,10 +108,9 @@ namespace FentaTra
                         {
                             cableName = uEncoding.GetString(charBuf);
                         }
-                        // The name is cut at the first NUL, so a name must not fill all 32 chars
-                        // or IndexOfAny returns -1 and Substring throws; the outer catch then ends
-                        // the load.
-                        CableList.Add( new TV220Cable(cableName.Substring(0, cableName.IndexOfAny(new char[] {'\0'})), cableType, cableVp, cableLoss) );
+                        // The name is cut at the first NUL; a name filling all 32 chars has no NUL
+                        // and is kept whole.
+                        CableList.Add( new TV220Cable(cableName.Split('\0')[0], cableType, cableVp, cableLoss) );
                     }
                 }
                 catch (EndOfStreamException)
@@ -185,7 +184,7 @@ namespace FentaTra
                     {
                         cableName = uEncoding.GetString(charBuf);
                     }
-                    CableList.Add(new TV220Cable(cableName.Substring(0, cableName.IndexOfAny(new char[] { '\0' })), cableType, cableVp, cableLoss));
+                    CableList.Add(new TV220Cable(cableName.Split('\0')[0], cableType, cableVp, cableLoss));
 
                     nextIndex+=4;
 
@@ -242,9 +241,8 @@ namespace FentaTra
                 {
                     byte[] charBuf = uEncoding.GetBytes(new string('\0', 32));
                     int nCharSize = uEncoding.GetByteCount(CableList[i].CableName);
-                    // A name longer than 32 chars overflows the 64-byte buffer and throws; the
-                    // catch then closes the file with the records written so far.
-                    uEncoding.GetBytes(CableList[i].CableName, 0, CableList[i].CableName.Length, charBuf, 0);
+                    // A name longer than 32 chars is cut to 32 so it fits the 64-byte buffer.
+                    uEncoding.GetBytes(CableList[i].CableName, 0, Math.Min(CableList[i].CableName.Length, 32), charBuf, 0);
 
                     bw.Write(charBuf);
                     bw.Write((int)CableList[i].CableType);
