@@ -173,7 +173,7 @@ namespace FentaTra
             }
 
             // Main trace
-            if (NumTraces == 1)
+            if (NumTraces >= 1)
             {
                 sb.Append(StringManager.GetString("IDS_SD_TRACE") + " 1\r\n");
                 sb.Append(string.Format("{0},{1}\r\n", StringManager.GetString("IDS_SD_INDEX"), StringManager.GetString("IDS_HDR_VAL")));
@@ -299,7 +299,7 @@ namespace FentaTra
             }
             sb.Append("-------------------------------------------------------------------------\r\n");
             // Main trace
-            if (NumTraces == 1)
+            if (NumTraces >= 1)
             {
                 sb.Append(StringManager.GetString("IDS_SD_TRACE") + " 1\r\n");
                 sb.Append(string.Format("{0,10} {1,10}\r\n",
@@ -863,9 +863,9 @@ namespace FentaTra
             bool flag = true;
             try
             {
-                bw.Write(testId.ToCharArray(), 0, SKPLUS_STR_SIZE);
-                bw.Write(dt.ToString().ToCharArray(), 0, SKPLUS_STR_SIZE);
-                bw.Write(serNum.ToCharArray(), 0, SKPLUS_STR_SIZE);
+                bw.Write(testId.PadRight(SKPLUS_STR_SIZE, '\0').ToCharArray(), 0, SKPLUS_STR_SIZE);
+                bw.Write(dt.ToString().PadRight(SKPLUS_STR_SIZE, '\0').ToCharArray(), 0, SKPLUS_STR_SIZE);
+                bw.Write(serNum.PadRight(SKPLUS_STR_SIZE, '\0').ToCharArray(), 0, SKPLUS_STR_SIZE);
                 bw.Write(xMinVal);
                 bw.Write(xMaxVal);
                 bw.Write(fvop);
@@ -894,8 +894,8 @@ namespace FentaTra
             {
                 bw.Write(version);
                 bw.Write(tdrTestType);
-                bw.Write(cableName.ToCharArray(), 0, MAX_PATH);
-                bw.Write(cableDia.ToCharArray(), 0, MAX_PATH);
+                bw.Write(cableName.PadRight(MAX_PATH, '\0').ToCharArray(), 0, MAX_PATH);
+                bw.Write(cableDia.PadRight(MAX_PATH, '\0').ToCharArray(), 0, MAX_PATH);
                 bw.Write(gainLevel);
                 bw.Write(numSupTraces);
                 if (numSupTraces >= 1)
@@ -1326,8 +1326,8 @@ namespace FentaTra
                 Buffer.BlockCopy(outBuf, offset, dataPointsSup2, 0, TdrTraceDataPoints * sizeof(short));
                 offset += (int)(TdrTraceDataPoints * sizeof(short));
             }
-            // In this buffer parser, the 4K traces and events are read only when numTraces is 0.
-            if (numTraces == 0)
+            // The 4K traces and events follow the trace blocks, gated by version as in LoadData.
+            if (version > TDR_TRACE_VERSION_1)
             {
                 if (version > TDR_TRACE_VERSION_1)
                 {
