@@ -34,8 +34,8 @@ namespace FentaTra.UserControls
         }
 
         /// <summary>
-        /// This shows a single trace in non-bonded mode. dataList is left untouched, so DrawTraces
-        /// still uses the count from the last list load.
+        /// This shows a single trace in non-bonded mode. dataList is reset to hold just this trace,
+        /// so DrawTraces matches what the plot holds.
         /// </summary>
         public void SetData(double[] data)
         {
@@ -56,6 +56,8 @@ namespace FentaTra.UserControls
             tempData.Data = newData;
 
             plot.AddData(tempData);
+            dataList.Clear();
+            dataList.Add(tempData);
             float yMin = (float)Utility.ArrayMin(data);
             float yMax = (float)Utility.ArrayMax(data);
             float yDif = yMax - yMin;
@@ -200,14 +202,16 @@ namespace FentaTra.UserControls
 
         /// <summary>
         /// An index of 2 means show every trace. Any other value picks one entry and must be below
-        /// the number of entries in the plot.
+        /// the number of entries in dataList.
         /// </summary>
         public void DisplayTraceData(int index)
         {
-            // The plot is cleared before entry index is read back with GetData.
+            // The plot is cleared and then refilled from dataList.
             plot.ClearData();
             if (index == 2)
             {
+                foreach (MilalioPlotData d in dataList)
+                    plot.AddData(d);
                 DrawTraces();
             }
             else
@@ -216,9 +220,10 @@ namespace FentaTra.UserControls
                 MilalioPlotData tempData = new MilalioPlotData();
                 tempData.PenColor = GetColor(index);
                 tempData.PenColor = Color.Crimson;
-                tempData.Data = plot.GetData(index).Data;
+                tempData.Data = dataList[index].Data;
                 tempData.XMin = 0;
                 tempData.DataRange = tempData.Data.Length * 4312.5f;
+                plot.AddData(tempData);
                 float yMin = Utility.ArrayMin(tempData.Data);
                 float yMax = Utility.ArrayMax(tempData.Data);
                 float yDif = yMax - yMin;
