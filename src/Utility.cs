@@ -179,7 +179,7 @@ namespace FentaTra
                 {
                     MilalioKey = machineRegKey.OpenSubKey(@"Software\Wow6432Node\Milalio Communications\Milalio® Record Manager");
                 }
-                RootDir = MilalioKey.ToString();
+                RootDir = null;
             }
             catch (Exception)
             {
