@@ -45,10 +45,10 @@ namespace FentaTra
                                     }
 
                                     break;
-                                case "locked":
+                                default:
                                     //you found the element, now read to the value
 
-                                    if (reader.Read())
+                                    if (reader.Name == element && reader.Read())
                                         return reader.Value;
                                     break;
                             }
@@ -176,7 +176,7 @@ namespace FentaTra
             XElement ele = doc.Root.Element(element);
             if (ele != null)
             {
-                string ss = doc.Root.Element(element).Attribute(attr).Value;
+                string ss = (string)doc.Root.Element(element).Attribute(attr);
                 attrValue = ss;
             }
             else
