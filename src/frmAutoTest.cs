@@ -434,8 +434,8 @@ namespace FentaTra
             curRecord.Vp = algoVp;
             tbVp.Text = SidekickDesktopSettings.DisplayVp(curRecord.Vp);
 
-            tbTRCap.Text = curRecord.TRCapacitance.ToString("#");
-            tbTGRGCap.Text = curRecord.TGRGCapacitance.ToString("#");
+            tbTRCap.Text = curRecord.TRCapacitance.ToString();
+            tbTGRGCap.Text = curRecord.TGRGCapacitance.ToString();
 
             FillRow(ACV_TR, curRecord.GetValueString(curRecord.ACV_TR), curRecord.AC_TR_Passed);
             FillRow(ACV_TG, curRecord.GetValueString(curRecord.ACV_TG), curRecord.AC_TG_Passed);
@@ -562,7 +562,9 @@ namespace FentaTra
                         DrawDataGrid(g, r, SummaryHeight);
 
                         // Only setup Multipage if the other two plots are visible
-                        ev.HasMorePages = plotTdrShort.Visible;
+                        ev.HasMorePages = plotTdrShort.Visible || plotTdrLong.Visible;
+                        if (!plotTdrShort.Visible)
+                            printPage = 2;
                         ev.PageSettings.Landscape = true;
                         break;
                     }
@@ -1223,8 +1225,8 @@ namespace FentaTra
             lblUserHeader.Text = StringManager.GetString("IDS_SD_USER_CONFIG");
             // Set initial values, if current record exists.
             if (curRecord != null) {
-                tbTGRGCap.Text = curRecord.TGRGCapacitance.ToString("#");
-                tbTRCap.Text = curRecord.TRCapacitance.ToString("#");
+                tbTGRGCap.Text = curRecord.TGRGCapacitance.ToString();
+                tbTRCap.Text = curRecord.TRCapacitance.ToString();
                 tbVp.Text = SidekickDesktopSettings.DisplayVp(curRecord.Vp);
             }
             labelTRCap.Text = StringManager.GetTelcoPairStr("IDS_TR") + " " + StringManager.GetString("IDS_CAPACITANCE") + ": ";
