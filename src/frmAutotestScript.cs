@@ -557,6 +557,7 @@ namespace FentaTra
                 this.dgvScript.Rows[this.cklLossIndex].Cells[MinimumColumn].Value = atConfig.LossThreshold.ToString();
 
                 this.dgvScript.Rows[this.piIndex].Cells[CheckBoxColumn].Value = atConfig.PowerInflIncludedInAutotest;
+                this.dgvScript.Rows[this.piIndex].Cells[MaximumColumn].Value = atConfig.PowerInflThreshold.ToString();
                 this.dgvScript.Rows[this.piMarginalIndex].Cells[MaximumColumn].Value = atConfig.PowerInflMarginalThreshold.ToString();
                 // SK20 scripts keep their filters in the V2 fields; every other version uses the
                 // older Filter fields.
@@ -1148,12 +1149,13 @@ namespace FentaTra
         }
 
         /// <summary>
-        /// The result of UpdateConfiguration is not checked; the file is written and the modified
-        /// flag cleared even when some cell failed to convert. The extension is always ".spcv".
+        /// When some cell fails to convert, nothing is written; when that or the write fails, the
+        /// modified flag is kept. Otherwise the flag is cleared. The extension is always ".spcv".
         /// </summary>
         public void SaveConfig()
         {
-            this.UpdateConfiguration();
+            if (!this.UpdateConfiguration())
+                return;
                
             string sScriptName;
             if ((atConfig.Version == (int)SKVersion.SK20Version) || (atConfig.Version == (int)SKVersion.SK15Version))
@@ -1176,7 +1178,15 @@ namespace FentaTra
             }
 
 
-            this.atConfig.SaveConfig(sScriptName);
+            try
+            {
+                this.atConfig.SaveConfig(sScriptName);
+            }
+            catch (Exception ex)
+            {
+                System.Windows.Forms.MessageBox.Show(ex.Message);
+                return;
+            }
             this.dataModified = false;
         }
 
