@@ -868,8 +868,8 @@ namespace FentaTra
                     this.curRecord.Vp = 0.99;
                 }
                 this.tbVp.Text = SidekickDesktopSettings.DisplayVp(this.curRecord.Vp);
-                this.tbTRCap.Text = this.curRecord.TRCapacitance.ToString("#");
-                this.tbTGRGCap.Text = this.curRecord.TGRGCapacitance.ToString("#");
+                this.tbTRCap.Text = this.curRecord.TRCapacitance.ToString();
+                this.tbTGRGCap.Text = this.curRecord.TGRGCapacitance.ToString();
                 // The same limit is passed as both pass and marginal, so both columns show the
                 // pass limit for the pretest AC and DC rows.
                 this.FillRow(this.PretestACVoltsTR, this.curRecord.GetValueString(this.curRecord.PretestACVoltsTRValue), this.curRecord.PretestACVoltsTRState, this.curRecord.PretestACVoltsPass, this.curRecord.PretestACVoltsPass, DATUAnalysis.DATUTUPF);
@@ -1601,14 +1601,14 @@ namespace FentaTra
                 rowData[0] = "";
                 rowData[1] = StringManager.GetTelcoPairStr("IDS_RG");
                 rowData[2] = this.curRecord.GetTGRGLengthString(this.curRecord.LengthRGValue, false);
-                rowData[3] = "";
+                rowData[3] = this.StatusString(this.curRecord.LengthRGState, ref this.rowColor[3]);
                 rowData[4] = "";
                 rowData[5] = "";
                 this.DrawDataRow(g, r, yPos[0x19], yPos[0x18], rowData);
                 rowData[0] = StringManager.GetString("IDS_SCRIPT_CAPBAL");
                 rowData[1] = "";
                 rowData[2] = this.curRecord.GetPercentageString(this.curRecord.LengthCBALValue);
-                rowData[3] = this.StatusString(this.curRecord.LengthRGState, ref this.rowColor[3]);
+                rowData[3] = "";
                 rowData[4] = "";
                 rowData[5] = "";
                 this.DrawDataRow(g, r, yPos[0x1a], yPos[0x19], rowData);
@@ -1801,8 +1801,8 @@ namespace FentaTra
             // previous text.
             if (this.curRecord != null)
             {
-                this.tbTGRGCap.Text = this.curRecord.TGRGCapacitance.ToString("#");
-                this.tbTRCap.Text = this.curRecord.TRCapacitance.ToString("#");
+                this.tbTGRGCap.Text = this.curRecord.TGRGCapacitance.ToString();
+                this.tbTRCap.Text = this.curRecord.TRCapacitance.ToString();
                 this.tbVp.Text = SidekickDesktopSettings.DisplayVp(this.curRecord.Vp);
             }
             this.labelTRCap.Text = StringManager.GetTelcoPairStr("IDS_TR") + " " + StringManager.GetString("IDS_CAPACITANCE") + ": ";
@@ -1918,9 +1918,10 @@ namespace FentaTra
         {
             if (this.curRecord != null)
             {
-                this.curRecord.TRCapacitance = Convert.ToDouble(this.tbTRCap.Text);
-                this.curRecord.TGRGCapacitance = Convert.ToDouble(this.tbTGRGCap.Text);
-                this.curRecord.Vp = Convert.ToDouble(this.tbVp.Text);
+                double parsed;
+                this.curRecord.TRCapacitance = double.TryParse(this.tbTRCap.Text, out parsed) ? parsed : this.curRecord.TRCapacitance;
+                this.curRecord.TGRGCapacitance = double.TryParse(this.tbTGRGCap.Text, out parsed) ? parsed : this.curRecord.TGRGCapacitance;
+                this.curRecord.Vp = double.TryParse(this.tbVp.Text, out parsed) ? parsed : this.curRecord.Vp;
                 // The true argument here differs from the false used in FillGrid for the same
                 // values, so the grid and the printed page can format lengths differently.
                 this.FillRow(this.LengthTR, this.curRecord.GetTRLengthString(this.curRecord.LengthTRValue, true), this.curRecord.LengthTRState);
