@@ -660,9 +660,7 @@ namespace FentaTra
                 tdrLongPanel.DrawToBitmap(acBitmap, rPlot);
             }
 
-            // The image format follows the Bitmap.Save default, which is PNG regardless of the
-            // file extension.
-            acBitmap.Save(fileName);
+            acBitmap.Save(fileName, System.Drawing.Imaging.ImageFormat.Bmp);
         }
 
         void DrawWatermarkText(Graphics g, Rectangle r)

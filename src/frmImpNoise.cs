@@ -202,7 +202,7 @@ namespace FentaTra
             // Only the chart's own area is copied, at the position the chart has on the form, over
             // the header and summary just drawn.
             g.DrawImage(bmpTrace, barImp.Left, barImp.Top, barImp.ClientRectangle, GraphicsUnit.Pixel);
-            bmp.Save(fileName);
+            bmp.Save(fileName, System.Drawing.Imaging.ImageFormat.Bmp);
 
             g.Dispose();
         }

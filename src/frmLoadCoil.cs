@@ -336,7 +336,7 @@ namespace FentaTra
 			DrawSummary(gs, canvas);
 			gs.DrawImage(plotImg, plotLoadCoil.Left, plotLoadCoil.Top, plotLoadCoil.ClientRectangle, GraphicsUnit.Pixel);
 	
-			bmp.Save(fileName);
+			bmp.Save(fileName, System.Drawing.Imaging.ImageFormat.Bmp);
 			gs.Dispose();
 		}
 

@@ -1527,7 +1527,7 @@ namespace FentaTra
             if (trace.Version != TdrVersion.TV220_PULSES)
             {
                 var bmp = SaveAsBmp();
-                bmp.Save(fileName);
+                bmp.Save(fileName, ImageFormat.Bmp);
             }
             else
             {
@@ -1647,7 +1647,7 @@ namespace FentaTra
                 NotImage = eventBitmap;
 
             Bitmap output = MergeTwoImages(NotImage, ChartImage);
-            output.Save(fileName);  
+            output.Save(fileName, ImageFormat.Bmp);  
             if (NotImage != null)
                 NotImage.Dispose();
             if (ChartImage != null)
