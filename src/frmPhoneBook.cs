@@ -67,8 +67,9 @@ namespace FentaTra
             try
             {
                 // The grid is cleared before the existence check. A missing file leaves an empty
-                // grid and keeps the previous save target.
+                // grid and no save target.
                 this.dgvPhoneBook.Rows.Clear();
+                pbfileName = null;
 
                 System.IO.FileInfo fileInfo = new System.IO.FileInfo(fileName);
                 if (fileInfo.Exists == false)
@@ -99,8 +100,10 @@ namespace FentaTra
                 reader.Close();
                 file.Close();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                pbfileName = null;
+                MessageBox.Show(ex.Message);
             }
         }
 
