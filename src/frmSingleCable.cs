@@ -149,6 +149,7 @@ namespace FentaTra
             try
             {
                 this.dgvSingleCable.Rows.Clear();
+                this.singleCableFileName = null;
 
                 FileInfo file = new FileInfo(fileName);
                 if (!file.Exists)
@@ -213,10 +214,9 @@ namespace FentaTra
                     return;
                 }
 
-                // FileMode.Create truncates the existing file, so a save fully replaces the stored
-                // list with the rows that pass the checks below.
-                FileStream fs = new FileStream(singleCableFileName, FileMode.Create, FileAccess.Write);
-                StreamWriter writer = new StreamWriter(fs);
+                // The rows that pass the checks below are gathered in memory first and then fully
+                // replace the stored list in a single write.
+                StringWriter writer = new StringWriter();
                 if (writer != null)
                 {
                     // load each row and verify each column
@@ -329,8 +329,8 @@ namespace FentaTra
                         writer.WriteLine(sCableLine);
                     }
 
+                    File.WriteAllText(singleCableFileName, writer.ToString());
                     writer.Close();
-                    fs.Close();
 
                     // The modified flag is cleared only after the file has been written. If an
                     // exception occurs it stays set.
@@ -404,9 +404,8 @@ namespace FentaTra
                 // The clicked row is set after the clearing loop so it ends up as the only checked
                 // row in that column. Reversing the order would clear it again.
                 this.dgvSingleCable.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = true;
-                // Reads cell 9 with a direct int cast. This relies on the row already holding an
-                // int there, as set by LoadData or LoadSingleCable.
-                this.dgvSingleCable.Rows[e.RowIndex].Cells[9].Value = (int)this.dgvSingleCable.Rows[e.RowIndex].Cells[9].Value | ((e.ColumnIndex == 7) ? SingleCableEntry.flagSelectTDR : SingleCableEntry.flagSelectRFL);
+                // Reads cell 9 as an int, treating an empty cell (a row added in the grid) as 0.
+                this.dgvSingleCable.Rows[e.RowIndex].Cells[9].Value = ((this.dgvSingleCable.Rows[e.RowIndex].Cells[9].Value != null) ? (int)this.dgvSingleCable.Rows[e.RowIndex].Cells[9].Value : 0) | ((e.ColumnIndex == 7) ? SingleCableEntry.flagSelectTDR : SingleCableEntry.flagSelectRFL);
             }
         }
 
@@ -415,18 +414,19 @@ namespace FentaTra
             // The replacement default is row 0, or row 1 when row 0 itself is being deleted. So
             // deleting a default row hands the default to the top remaining row.
             int defaultRow = (e.Row.Index == 0) ? 1 : 0;
+            int rowFlags = (this.dgvSingleCable.Rows[e.Row.Index].Cells[9].Value != null) ? (int)this.dgvSingleCable.Rows[e.Row.Index].Cells[9].Value : 0;
 
             // A row carrying the custom TDR bit can never be deleted by the user. The flag check
             // runs before any default is moved, so a cancelled delete leaves the defaults
             // untouched.
-            if (((int)this.dgvSingleCable.Rows[e.Row.Index].Cells[9].Value & SingleCableEntry.flagCustomTDR) == SingleCableEntry.flagCustomTDR)
+            if ((rowFlags & SingleCableEntry.flagCustomTDR) == SingleCableEntry.flagCustomTDR)
             {
                 MessageBox.Show("Cannot delete TDR custom row");
                 e.Cancel = true;
                 return;
             }
 
-            if (((int)this.dgvSingleCable.Rows[e.Row.Index].Cells[9].Value & SingleCableEntry.flagSelectTDR) == SingleCableEntry.flagSelectTDR)
+            if ((rowFlags & SingleCableEntry.flagSelectTDR) == SingleCableEntry.flagSelectTDR)
             {
                 // The deleted row's TDR default moves to defaultRow. Both the visible checkbox and
                 // the flag bit are set so that a save writes the new default.
@@ -434,7 +434,7 @@ namespace FentaTra
                 this.dgvSingleCable.Rows[defaultRow].Cells[9].Value = (int)this.dgvSingleCable.Rows[defaultRow].Cells[9].Value | SingleCableEntry.flagSelectTDR;
             }
 
-            if (((int)this.dgvSingleCable.Rows[e.Row.Index].Cells[9].Value & SingleCableEntry.flagSelectRFL) == SingleCableEntry.flagSelectRFL)
+            if ((rowFlags & SingleCableEntry.flagSelectRFL) == SingleCableEntry.flagSelectRFL)
             {
                 this.dgvSingleCable.Rows[defaultRow].Cells[8].Value = true;
                 this.dgvSingleCable.Rows[defaultRow].Cells[9].Value = (int)this.dgvSingleCable.Rows[defaultRow].Cells[9].Value | SingleCableEntry.flagSelectRFL;
