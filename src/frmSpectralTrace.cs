@@ -126,7 +126,13 @@ namespace FentaTra
               MilalioPlotData pdPeak;
               pdPeak = new MilalioPlotData();
               pdPeak.DataRange = rcd.SamplingFrequency;
-              pdPeak.Data = rcd.PeakData;
+              Single[] tmpPeak = new Single[rcd.PeakData.Length];
+              Buffer.BlockCopy(rcd.PeakData, 0, tmpPeak, 0, rcd.PeakData.Length * sizeof(Single));
+              for (i = 0; i < tmpPeak.Length; i++)
+              {
+                tmpPeak[i] += 90.0F;
+              }
+              pdPeak.Data = tmpPeak;
               pdPeak.PenColor = Color.Turquoise;
               this.plotSpectral.AddData(pdPeak);
             }
@@ -272,7 +278,7 @@ namespace FentaTra
       // as it does on screen.
       graphics.DrawImage(plotBmp, plotSpectral.Left, plotSpectral.Top, plotSpectral.ClientRectangle, GraphicsUnit.Pixel);
 
-      nbmp.Save(fileName);
+      nbmp.Save(fileName, System.Drawing.Imaging.ImageFormat.Bmp);
       // The Graphics object is disposed only after the bitmap has been saved.
       graphics.Dispose();
     }
