@@ -352,7 +352,7 @@ namespace FentaTra
         private void dgvCableList_UserDeletingRow(object sender, DataGridViewRowCancelEventArgs e)
         {
             // search for the record to delete
-            TV220Cable RecordFound = rcdCurrentList.CableList.Find(cable =>cable.CableName == e.Row.Cells["colName"].Value.ToString());
+            TV220Cable RecordFound = rcdCurrentList.CableList.Find(cable =>cable.CableName == Convert.ToString(e.Row.Cells["colName"].Value));
             if (RecordFound != null)
             {
                 // Deletion goes ahead only on OK. The cable is matched by name, so a row with no
@@ -451,7 +451,8 @@ namespace FentaTra
                     switch (e.ColumnIndex)
                     {
                         case (int)TV220CableEditIndex.CABLE_NAME:
-                            e.Cancel = ValidateCableName(e.FormattedValue.ToString());
+                            e.Cancel = (e.FormattedValue.ToString() != Convert.ToString(dgvCableList.Rows[e.RowIndex].Cells[e.ColumnIndex].Value))
+                                && ValidateCableName(e.FormattedValue.ToString());
                             break;
                         case (int)TV220CableEditIndex.CABLE_VP:
                             // Vp must lie between 0.3 and 1.0, and loss between 0.3 and 40. Every
@@ -496,6 +497,10 @@ namespace FentaTra
             // added cable marks the user list dirty.
             foreach (DataGridViewRow dgvr in dgvCableList.SelectedRows)
             {
+                if (RowContainsNull(dgvr))
+                {
+                    continue;
+                }
                 TV220Cable RecordFound = rcdUserList.CableList.Find(cable => cable.CableName == dgvr.Cells["colName"].Value.ToString());
                 if (RecordFound == null)
                 {
@@ -619,8 +624,7 @@ namespace FentaTra
                 {
                     // Saves to the custom file in the folder taken from the last user or custom
                     // load.
-                    cableListName = cableListPath + "\\" + "CustomCables.lst";
-                    rcdCustomList.SaveCableRecord(cableListName);
+                    rcdCustomList.SaveCableRecord(cableListPath + "\\" + "CustomCables.lst");
                 }
                 // The flag is cleared even when the user answers No. The question is asked once,
                 // and the unsaved changes stay only in memory.
@@ -640,8 +644,7 @@ namespace FentaTra
                 {
                     // Saves to the user file in the folder taken from the last user or custom
                     // load.
-                    cableListName = cableListPath + "\\" + "UserCables.lst";
-                    rcdUserList.SaveCableRecord(cableListName);
+                    rcdUserList.SaveCableRecord(cableListPath + "\\" + "UserCables.lst");
                 }
                 // Cleared on either answer, as for the custom list.
                 rcdUserList.RecordDirty = false;
