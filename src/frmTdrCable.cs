@@ -108,7 +108,7 @@ namespace FentaTra
                     }
                 }
             }
-            if (dgvTdrCable.Rows.Count > 0)
+            if (dgvTdrCable.Rows.Count > 1)
             {
                 // The last data row is the reserved custom cable that SaveTdrCable appends. It is
                 // taken into CustomGauge/CustomVOP and removed from the grid. The -2 assumes the
@@ -130,6 +130,7 @@ namespace FentaTra
             try
             {
                 dgvTdrCable.Rows.Clear();
+                tdrCableFileName = null;
 
                 FileInfo fi1 = new FileInfo(fileName);
                 if (!fi1.Exists)
@@ -163,7 +164,7 @@ namespace FentaTra
                         dgvTdrCable.Rows[newrow].Cells[2].Value = SidekickDesktopSettings.ConvertFromVpStr(entry.VOP, VpUnit.PercentC);
                     }
                 }
-                if (dgvTdrCable.Rows.Count > 0)
+                if (dgvTdrCable.Rows.Count > 1)
                 {
                     int customRow = dgvTdrCable.Rows.Count - 2;
                     CustomGauge = dgvTdrCable.Rows[customRow].Cells[1].Value.ToString();
@@ -229,7 +230,7 @@ namespace FentaTra
                 }
                 // The custom cable is always written last. The loaders depend on this and strip
                 // the final row as the custom entry.
-                string represervedRow = string.Format("Custom Cable,{0},{1}", customGauge, SidekickDesktopSettings.ConvertToVpStr(customVOP, VpUnit.PercentC));
+                string represervedRow = string.Format("Custom Cable,{0},{1}", customGauge, SidekickDesktopSettings.ConvertToVpStr(customVOP, VpUnit.PercentC).Replace( ",", "." ));
                 writeFile.WriteLine(represervedRow);
 
                 writeFile.Close();
