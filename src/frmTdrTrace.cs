@@ -1631,6 +1631,7 @@ namespace FentaTra
                 {
                     dataPrinting.CurrentY += 5;
                     string[] textLines = textBox1.Text.Split(new string[] { System.Environment.NewLine }, StringSplitOptions.None);
+                    currentTextLine = 0;
                     
                     if(textLines != null)
                     DrawTextValue(g, dataPrinting, textLines);
@@ -2239,6 +2240,10 @@ namespace FentaTra
             catch (Exception ex)
             {
                 Console.WriteLine(ex.Message);
+                if (ct != null)
+                {
+                    ct(this, EventArgs.Empty);
+                }
                 return;   
             }
 
@@ -2454,8 +2459,7 @@ namespace FentaTra
 
             AddUserMarkerToXml(modelView);
             // The signal consumed here comes from AddUserMarkerToXml raising ct. That method
-            // returns early without raising it when the insert throws, so this wait then has no
-            // signal to consume.
+            // also raises it before returning early when the insert throws.
             waitHandle.WaitOne();
             RefreshTrace();
             // RefreshTrace raises ct only when trace is non-null, which is what releases this
@@ -2476,7 +2480,8 @@ namespace FentaTra
 
             if (utf_C != utf_B && utf_B >= 1023)
             {
-                textBox1.Text = System.Text.Encoding.UTF32.GetString(Encoding.UTF32.GetBytes(textBox1.Text), 0, 1023);
+                byte[] utf32Bytes = Encoding.UTF32.GetBytes(textBox1.Text);
+                textBox1.Text = System.Text.Encoding.UTF32.GetString(utf32Bytes, 0, Math.Min(utf32Bytes.Length, 1023 * 4));
             }
             else if (textBox1.Text.Length >= 1023)
             {
@@ -2531,7 +2536,7 @@ namespace FentaTra
 
         /// <summary>
         /// Saves the notes one line per entry, split on the platform newline. Plain text of 1023 or
-        /// more characters is cut to 512 here, which is shorter than the editor's limit.
+        /// more characters is cut to 1023 here, matching the editor's limit.
         /// </summary>
         private void createXmlTags(TV220Record.ITv200Repository trep)
         {
@@ -2545,7 +2550,7 @@ namespace FentaTra
             }
             else if (textBox1.Text.Length >= 1023)
             {
-                textBox1.Text = textBox1.Text.Substring(0, 512);
+                textBox1.Text = textBox1.Text.Substring(0, 1023);
             }
 
             var textArray = textBox1.Text.Split(new string[] { System.Environment.NewLine }, StringSplitOptions.None);
