@@ -102,14 +102,22 @@ namespace FentaTra.Tests
             Assert.Equal((AutoTestState.TestMarginal, 4.5f), (back.LeakageRGReverseState, back.LeakageRGReverseValue));
         }
 
-        [Fact]
-        public void TdrRecordRoundTripsStepTraceWithEvents()
+        [Theory]
+        [InlineData(0)]
+        [InlineData(2)]
+        public void TdrRecordRoundTripsStepTraceWithEvents(int numTraces)
         {
-            var rec = new TdrRecord { Version = TdrRecord.TDR_TRACE_VERSION_4, TestId = "T1", TestDate = When, VelocityOfPropagation = 0.66f, X_MaxValue = 3000f, NumTraces = 0, Num4KTraces = 1, NumTraceEvents = 1 };
+            var rec = new TdrRecord { Version = TdrRecord.TDR_TRACE_VERSION_4, TestId = "T1", TestDate = When, VelocityOfPropagation = 0.66f, X_MaxValue = 3000f, NumTraces = (ushort)numTraces, Num4KTraces = 1, NumTraceEvents = 1 };
             rec.DataUnit = LengthUnit.Mt;
             byte[] trace = new byte[TdrRecord.TdrTrace4KDataPoints * 2];
             trace[20] = 7;
             rec.Set4KDataPoints(0, ref trace);
+            // a main trace and one supplementary trace before the 4K trace
+            byte[] main = new byte[TdrRecord.TdrTraceDataPoints * 2];
+            main[6] = 99;
+            byte[] sup = new byte[TdrRecord.TdrTraceDataPoints * 2];
+            rec.SetDataPoints(ref main);
+            rec.SetDataPointsSup1(ref sup);
             rec.DataEvents[0] = new TraceEvents { EventType = TraceEventType.TE_Open, EventLocation = 812.5f };
             string file = TempFile(".tdrv");
             rec.WriteTdrRecordToFile(file);
@@ -120,6 +128,11 @@ namespace FentaTra.Tests
             Assert.Equal(7, back.GetData4KPoints(0)[10]);
             Assert.Equal(1, back.NumTraceEvents);
             Assert.Equal((TraceEventType.TE_Open, 812.5f), (back.DataEvents[0].EventType, back.DataEvents[0].EventLocation));
+            if (numTraces > 0)
+            {
+                Assert.Contains("\r\n3,99\r\n", back.CsvString());
+                Assert.Matches(@"\n +3 +99\r\n", back.ToString());
+            }
         }
 
         [Fact]
@@ -247,6 +260,9 @@ namespace FentaTra.Tests
             var rec = new TV220CableRecord();
             rec.CableList.Add(new TV220Cable("PE 0.4", TV220CableType.GENERIC_CABLE_TYPE, 0.66f, 1.5f));
             rec.CableList.Add(new TV220Cable("Coax", TV220CableType.Coaxial_PE_Foam, 0.82f, 0.25f));
+            // a name filling all 32 characters has no terminating NUL
+            string fullName = new string('N', 32);
+            rec.CableList.Add(new TV220Cable(fullName, TV220CableType.GENERIC_CABLE_TYPE, 0.7f, 1f));
             string file = TempFile(".lst");
             rec.SaveCableRecord(file);
 
@@ -258,9 +274,10 @@ namespace FentaTra.Tests
 
             foreach (TV220CableRecord r in new[] { back, fromBytes })
             {
-                Assert.Equal(2, r.NumCables);
+                Assert.Equal(3, r.NumCables);
                 TV220Cable c = r.CableList[1];
                 Assert.Equal(("Coax", TV220CableType.Coaxial_PE_Foam, 0.82f, 0.25f), (c.CableName, c.CableType, c.CableVp, c.CableLoss));
+                Assert.Equal(fullName, r.CableList[2].CableName);
             }
         }
 
@@ -323,7 +340,7 @@ namespace FentaTra.Tests
         [InlineData(".spc")]
         public void AutoTestConfigRoundTripsBothLayouts(string ext)
         {
-            var cfg = new AutoTestConfig { ScriptName = "Std", StressIncludedInAutotest = true, StressThreshold = 12.5f, ImpNoiseIncludedInAutotest = true, ImpNoiseThresh = -35, ImpNoisePass = 4 };
+            var cfg = new AutoTestConfig { ScriptName = "Std", StressIncludedInAutotest = true, StressThreshold = 12.5f, ImpNoiseIncludedInAutotest = true, ImpNoiseThresh = -35, ImpNoisePass = 4, AC_PassTR = 1, AC_PassTG = 2, AC_PassRG = 3 };
             string file = TempFile(ext);
             files.Add(file + "2");
             cfg.SaveConfig(file);
@@ -333,6 +350,7 @@ namespace FentaTra.Tests
 
             Assert.True(cfg.Equals(back));
             Assert.Equal(("Std", 12.5f, -35, 4), (back.ScriptName, back.StressThreshold, back.ImpNoiseThresh, back.ImpNoisePass));
+            Assert.Equal((1f, 2f, 3f), (back.AC_PassTR, back.AC_PassTG, back.AC_PassRG));
         }
     }
 }
