@@ -300,8 +300,7 @@ namespace FentaTra.Fed
         {
             get
             {
-                bool b = isVoltageIncluded;
-                return b;
+                return isVoltageIncluded;
             }
 
             set
@@ -316,8 +315,7 @@ namespace FentaTra.Fed
         {
             get
             {
-                bool b = isResIncluded;
-                return b;
+                return isResIncluded;
             }
 
             set
@@ -331,8 +329,7 @@ namespace FentaTra.Fed
         {
             get
             {
-                bool b = isLCIncluded;
-                return b;
+                return isLCIncluded;
             }
 
             set
@@ -346,8 +343,7 @@ namespace FentaTra.Fed
         {
             get
             {
-                bool b = isLenIncluded;
-                return b;
+                return isLenIncluded;
             }
 
             set
@@ -361,8 +357,7 @@ namespace FentaTra.Fed
         {
             get
             {
-                bool b = isCapBalIncluded;
-                return b;
+                return isCapBalIncluded;
             }
 
             set
@@ -376,8 +371,7 @@ namespace FentaTra.Fed
         {
             get
             {
-                bool b = isLongBalIncluded;
-                return b;
+                return isLongBalIncluded;
             }
 
             set
@@ -391,8 +385,7 @@ namespace FentaTra.Fed
         {
             get
             {
-                bool b = isLossIncluded;
-                return b;
+                return isLossIncluded;
             }
 
             set
@@ -406,8 +399,7 @@ namespace FentaTra.Fed
         {
             get
             {
-                bool b = isNoiseIncluded;
-                return b;
+                return isNoiseIncluded;
             }
 
             set
@@ -421,8 +413,7 @@ namespace FentaTra.Fed
         {
             get
             {
-                bool b = isPiIncluded;
-                return b;
+                return isPiIncluded;
             }
 
             set
@@ -435,8 +426,7 @@ namespace FentaTra.Fed
         {
             get
             {
-                bool b = isNoiseBalIncluded;
-                return b;
+                return isNoiseBalIncluded;
             }
             set
             {
@@ -448,8 +438,7 @@ namespace FentaTra.Fed
         {
             get
             {
-                bool b = isResBalIncluded;
-                return b;
+                return isResBalIncluded;
             }
             set
             {
@@ -461,8 +450,7 @@ namespace FentaTra.Fed
         {
             get
             {
-                bool b = isLoopResIncluded;
-                return b;
+                return isLoopResIncluded;
             }
             set
             {
@@ -474,8 +462,7 @@ namespace FentaTra.Fed
         {
             get
             {
-                bool b = isWLossIncluded;
-                return b;
+                return isWLossIncluded;
             }
             set
             {
@@ -487,8 +474,7 @@ namespace FentaTra.Fed
         {
             get
             {
-                bool b = isImpulseNoiseIncluded;
-                return b;
+                return isImpulseNoiseIncluded;
             }
             set
             {
