@@ -34,7 +34,7 @@ namespace FentaTra {
         /// The result string from the Resource table.
         /// </returns>
         public static string GetString(string tag) {
-            string strData = "";
+            string strData = null;
             try {
                 // cache startup path for later loading of other satelite languages.
                 startupPath = Application.StartupPath;
@@ -101,34 +101,24 @@ namespace FentaTra {
                     } catch (Exception) {
                     }
                 }
-                // Lookup order is the primary table, then the secondary table, then a visible
-                // "**tag**" marker, so a missing ID shows up on screen instead of as blank text.
+            } catch (Exception) {
+            }
+            // Lookup order is the primary table, then the secondary table, then a visible
+            // "**tag**" marker, so a missing ID shows up on screen instead of as blank text.
+            try {
                 if (LocRM != null) {
                     strData = LocRM.GetString(tag, ci);
                 }
+            } catch (Exception) {
+            }
+            try {
                 if (strData == null && SecRM != null) {
                     strData = SecRM.GetString(tag, ci);
                 }
-                if (strData == null) {
-                    strData = "**" + tag + "**";
-                }
             } catch (Exception) {
-                strData = null;
-                try {
-                    if (LocRM != null) {
-                        strData = LocRM.GetString(tag, ci);
-                    }
-                } catch (Exception) {
-                }
-                try {
-                    if (strData == null && SecRM != null) {
-                        strData = SecRM.GetString(tag, ci);
-                    }
-                } catch (Exception) {
-                }
-                if (strData == null) {
-                    strData = "**" + tag + "**";
-                }
+            }
+            if (strData == null) {
+                strData = "**" + tag + "**";
             }
             return strData;
         }
