@@ -1329,20 +1329,17 @@ namespace FentaTra
             // The 4K traces and events follow the trace blocks, gated by version as in LoadData.
             if (version > TDR_TRACE_VERSION_1)
             {
-                if (version > TDR_TRACE_VERSION_1)
+                // Counts above the three 4K slots are clamped here rather than rejected as
+                // LoadData does. Only the first three traces are read.
+                num4KTraces = (ushort)Math.Min((int)System.BitConverter.ToUInt16(outBuf, offset), data4K.Length);
+                offset += (int)sizeof(ushort);
+                if (num4KTraces != 0)
                 {
-                    // Counts above the three 4K slots are clamped here rather than rejected as
-                    // LoadData does. Only the first three traces are read.
-                    num4KTraces = (ushort)Math.Min((int)System.BitConverter.ToUInt16(outBuf, offset), data4K.Length);
-                    offset += (int)sizeof(ushort);
-                    if (num4KTraces != 0)
+                    for (int i = 0; i < num4KTraces; i++)
                     {
-                        for (int i = 0; i < num4KTraces; i++)
-                        {
-                            data4K[i] = new short[TdrTrace4KDataPoints];
-                            Buffer.BlockCopy(outBuf, offset, data4K[i], 0, TdrTrace4KDataPoints * sizeof(short));
-                            offset += (int)(TdrTrace4KDataPoints * sizeof(short));
-                        }
+                        data4K[i] = new short[TdrTrace4KDataPoints];
+                        Buffer.BlockCopy(outBuf, offset, data4K[i], 0, TdrTrace4KDataPoints * sizeof(short));
+                        offset += (int)(TdrTrace4KDataPoints * sizeof(short));
                     }
                 }
                 if (version > TDR_TRACE_VERSION_2)
