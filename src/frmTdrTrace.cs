@@ -2240,11 +2240,6 @@ namespace FentaTra
             catch (Exception ex)
             {
                 Console.WriteLine(ex.Message);
-                if (ct != null)
-                {
-                    ct(this, EventArgs.Empty);
-                }
-                return;   
             }
 
 
@@ -2458,8 +2453,8 @@ namespace FentaTra
             }
 
             AddUserMarkerToXml(modelView);
-            // The signal consumed here comes from AddUserMarkerToXml raising ct. That method
-            // also raises it before returning early when the insert throws.
+            // The signal consumed here comes from AddUserMarkerToXml raising ct, which it also
+            // does when the insert throws.
             waitHandle.WaitOne();
             RefreshTrace();
             // RefreshTrace raises ct only when trace is non-null, which is what releases this
