@@ -408,12 +408,13 @@ namespace FentaTra
             // Leaves one row height of space above the header text, and another below it.
             CurrentY += RowHeight;
             // Splits the full page width, not the printable width, evenly into column count plus
-            // one slots. Hidden columns count in that width, but, as in DrawRows, only visible
-            // columns are drawn and take a slot.
+            // one slots. Hidden columns count in that width, but, as in DrawRows, only the visible
+            // columns of the current range are drawn and take a slot.
             float ColumnWidth = (float)PageWidth / (TheDataGridView.Columns.Count + 1);
 
-            foreach (DataGridViewColumn GridCol in TheDataGridView.Columns)
+            for (int Col = mColumnPoints[mColumnPoint][0]; Col < mColumnPoints[mColumnPoint][1]; Col++)
             {
+                DataGridViewColumn GridCol = TheDataGridView.Columns[Col];
                 if (!GridCol.Visible)
                     continue;
                 g.DrawString(GridCol.HeaderText, boldFont, Brushes.Black, PX, CurrentY);
@@ -436,11 +437,6 @@ namespace FentaTra
             // Rows are drawn with this even width, not the measured ColumnsWidth, so header and
             // cell positions line up.
             int ColumnWidth = DrawHeader(new Font("Tahoma", 8, FontStyle.Bold), g);
-            // More than 17 rows ends printing with no rows drawn after the header.
-            if (TheDataGridView.Rows.Count > 17)
-            {
-                return false;
-            }
             // Resumes from the static CurrentRow, which keeps its value across PrintPage calls.
             for (; CurrentRow < TheDataGridView.Rows.Count; CurrentRow++)
             {

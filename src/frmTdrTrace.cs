@@ -1334,9 +1334,9 @@ namespace FentaTra
         }
 
         /// <summary>
-        /// Page 1 draws the info block, plot, grid and notes; later pages only continue the notes
-        /// from currentTextLine. HasMorePages is reassigned several times and the last assignment
-        /// before returning wins.
+        /// Page 1 draws the info block, plot and grid, and the notes once the grid has ended; later
+        /// pages continue the grid, then the notes from currentTextLine. HasMorePages is reassigned
+        /// several times and the last assignment before returning wins.
         /// </summary>
         private void PrintTV220(PrintPageEventArgs ev, Graphics g)
         {
@@ -1409,12 +1409,12 @@ namespace FentaTra
                 // share it.
                 currentTextLine = 0;
 
-                if (textLines != null)
+                if (textLines != null && !FirstPage)
                 {
                     noteTextFirstPage = DrawTextValue(g, dataPrinting, textLines);
                 }
 
-                if (noteTextFirstPage == true)
+                if (noteTextFirstPage == true || FirstPage)
                 {
                     ev.HasMorePages = true;
                 }
@@ -1427,11 +1427,15 @@ namespace FentaTra
 
             else
             {
-            if (textLines != null && textLines.Length > 0)
+            if (dataPrinting.IsNextPageForDataGridView)
+            {
+                ev.HasMorePages = dataPrinting.DrawDataGridView(g);
+            }
+            if (!ev.HasMorePages && textLines != null && textLines.Length > 0)
                {
                 if (currentTextLine < textLines.Length)
                 {
-                    DrawTextValue(g, dataPrinting, textLines);
+                    ev.HasMorePages = DrawTextValue(g, dataPrinting, textLines);
                 }
                }
             }
