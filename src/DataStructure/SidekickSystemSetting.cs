@@ -55,12 +55,14 @@ namespace FentaTra.DataStructure
 
         /// <summary>
         /// Sets the version before any data is read, so a later parse follows that layout; version
-        /// 8 and up also gets an empty V8 block so it can be saved.
+        /// 6 and up also gets empty optical data, and 8 and up an empty V8 block, so it can be saved.
         /// </summary>
         public SidekickSystemSetting(ushort forceVersion)
             : this()
         {
             NVersionId = forceVersion;
+            if (nVersionId >= 6)
+                OpticalData = new OpticalData();
             if (nVersionId >= 8)
                 SystemSettingsV8 = new SystemSettingsV8();
         }
