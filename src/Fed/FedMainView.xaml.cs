@@ -219,9 +219,9 @@ namespace FentaTra.Fed
             column.SetValue(ExportBoolProperty, value);
         }
 
-        public static bool GetExporInt(DataGridColumn column)
+        public static int GetExportInt(DataGridColumn column)
         {
-            return (bool)column.GetValue(ExportIntProperty);
+            return (int)column.GetValue(ExportIntProperty);
         }
 
         public static void SetExportInt(DataGridColumn column, int value)
