@@ -382,7 +382,7 @@ namespace FentaTra.Forms
                     // side-by-side grids, because they do not advance r themselves.
                     r.Y += 170;
                     r.Height -= 170;
-                    if (isAdsl)
+                    if (!isAdsl)
                     { 
                         // DrawBandStatus moves r down another 170 units, which pushes the HLOG
                         // plot below the band table.
