@@ -158,18 +158,14 @@ namespace FentaTra
 
             try 
             {
-                bw.Write( testId );
-                // The date is written as culture-formatted text and the strings are
-                // length-prefixed, which is not the fixed 32-byte layout that LoadData reads.
-                bw.Write( dt.ToString() );
-                bw.Write( serNum );
+                // The fixed layout that LoadData reads: 32-byte test name, 32-byte
+                // "yyyyMMdd_HHmmss" date, 32-byte serial, the coil count, then the points.
+                bw.Write( Encoding.ASCII.GetBytes( (testId + new string('\0', 32)).Substring(0, 32) ) );
+                bw.Write( Encoding.ASCII.GetBytes( (dt.ToString("yyyyMMdd_HHmmss", System.Globalization.CultureInfo.InvariantCulture) + new string('\0', 32)).Substring(0, 32) ) );
+                bw.Write( Encoding.ASCII.GetBytes( (serNum + new string('\0', 32)).Substring(0, 32) ) );
                 bw.Write( numCoils );
 
                 int len = dataPoints.Length;
-
-                // A point count precedes the points here, while LoadData expects no count and a
-                // fixed 280 points.
-                bw.Write( len );
 
                 for ( int i = 0; i < len; i++ )
                 {
