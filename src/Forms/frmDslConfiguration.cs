@@ -110,10 +110,6 @@ namespace FentaTra.Forms
                 if (fi.Exists == false)
                     return;
 
-                // Stored before parsing, so SaveToFile targets this path even when the parse below
-                // throws.
-                this.fileName = fileName;
-
                 using (FileStream fs = new FileStream(fileName, FileMode.Open, FileAccess.Read))
                 {
                     // The lock flag is set when the path contains xdsl_profiles in any letter
@@ -126,10 +122,13 @@ namespace FentaTra.Forms
 
                     fs.Close();
                 }
+                // Stored only after the parse, so a file that does not parse is never the save
+                // target.
+                this.fileName = fileName;
             }
             catch (Exception e)
             {
-
+                MessageBox.Show(e.Message);
             }
             // Runs after both success and a caught exception.
             InitForm();
@@ -173,9 +172,10 @@ namespace FentaTra.Forms
                     return;
 
                 // Locked, name and type are read before FileMode.Create truncates the file,
-                // because record.Write does not keep them. Other paths leave these values null, so
-                // no profile elements are added to them.
-                if (fileName.ToLower().Contains("xdsl_profiles"))
+                // because record.Write does not keep them. The load marked the file as one that
+                // holds them; other files leave these values null, so no profile elements are
+                // added to them.
+                if (hasLockedElement)
                 {
                     XDocument doc = LoadXml(fileName);
                     String attribute = "locked";
@@ -196,7 +196,8 @@ namespace FentaTra.Forms
             }
             catch (Exception e)
             {
-
+                MessageBox.Show(e.Message);
+                return;
             }
             // Pause before the file just written is opened again.
             Thread.Sleep(200);
