@@ -926,9 +926,11 @@ namespace FentaTra.DataStructure
 
         public override int GetHashCode()
         {
-            return Version.GetHashCode() ^ DateTime.GetHashCode() ^ Type.GetHashCode() ^ ModemStatus.GetHashCode() ^ UpStreamShowtime.GetHashCode() ^ DownStreamShowtime.GetHashCode() ^
-                UpLineFailure.GetHashCode() ^ DownLineFailure.GetHashCode() ^ BitsPerTone.GetHashCode() ^ Snr.GetHashCode() ^ Hlog.GetHashCode() ^ Qln.GetHashCode() ^ ModemVersion.GetHashCode() ^
-                VendorId.GetHashCode() ^ bandStatus.GetHashCode() ^ Profile.GetHashCode();
+            // The arrays hash by content and a null string as 0, as Equals compares them.
+            System.Collections.IEqualityComparer content = System.Collections.StructuralComparisons.StructuralEqualityComparer;
+            return Version.GetHashCode() ^ DateTime.GetHashCode() ^ Type.GetHashCode() ^ content.GetHashCode(ModemStatus) ^ UpStreamShowtime.GetHashCode() ^ DownStreamShowtime.GetHashCode() ^
+                UpLineFailure.GetHashCode() ^ DownLineFailure.GetHashCode() ^ content.GetHashCode(BitsPerTone) ^ content.GetHashCode(Snr) ^ content.GetHashCode(Hlog) ^ content.GetHashCode(Qln) ^ content.GetHashCode(ModemVersion) ^
+                content.GetHashCode(VendorId) ^ content.GetHashCode(bandStatus) ^ content.GetHashCode(Profile);
         }
 
         /// <summary>
