@@ -274,7 +274,7 @@ namespace FentaTra
 
 		/// <summary>
 		/// This clears only the record reference. The labels and plot keep their old content, and
-		/// printing or saving afterwards dereferences the null record in DrawSummary.
+		/// printing or saving afterwards leaves out the summary.
 		/// </summary>
 		public void ClearLoadCoil()
 		{
@@ -369,10 +369,12 @@ namespace FentaTra
 		/// Lays out two columns that meet at one quarter and three quarters of the width. Each
 		/// label is right-aligned just left of its column point, and each value starts two units to
 		/// the right of it. For example, a width of 800 puts the labels at 199 and the values at
-		/// 201. Rows sit at fixed offsets of 45 and 65 below the top. This needs a non-null record.
+		/// 201. Rows sit at fixed offsets of 45 and 65 below the top. With no record nothing is drawn.
 		/// </summary>
 		private void DrawSummary(Graphics g, Rectangle r)
 		{
+			if (this.trace == null)
+				return;
 			Font bFont = new Font("Arial", 10, FontStyle.Regular);
 			float firstColLabel = r.Width/4 - 1;
 			float firstColValue = firstColLabel + 2;
