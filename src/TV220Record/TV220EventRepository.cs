@@ -30,10 +30,10 @@ namespace FentaTra.TV220Record
         {
             List<TV220Event> nodes = new List<TV220Event>();
             
-            // Reads _document, not the doc argument, and matches units by substring, so a unit
-            // "A1" also matches "A12"; an event without a unit attribute throws.
+            // Reads _document, not the doc argument, and matches the whole unit name; an event
+            // without a unit attribute throws.
             var query = from tv220Event in _document.Descendants("TV220Event")
-                        where tv220Event.Attribute("unit").Value.Contains(unit)
+                        where tv220Event.Attribute("unit").Value == unit
                         select tv220Event;
             TV220Event temp;
             foreach (XElement node in query)
@@ -122,9 +122,9 @@ namespace FentaTra.TV220Record
         {
             try
             {
-                // Takes the first event near the location in the given unit, matched on a substring
+                // Takes the first event near the location in the given unit, matched by whole name
                 // as in GetList. No match makes First throw, which is reported in a message box.
-                var query = _document.Root.Elements("TV220Event").Where(i => { return Math.Abs((float)i.Element("Location") - eve) < 0.5 && i.Attribute("unit").Value.Contains(unit); }).First();
+                var query = _document.Root.Elements("TV220Event").Where(i => { return Math.Abs((float)i.Element("Location") - eve) < 0.5 && i.Attribute("unit").Value == unit; }).First();
                 query.Remove();
             }
             catch (Exception exe)
