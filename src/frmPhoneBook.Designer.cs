@@ -69,6 +69,7 @@ namespace FentaTra
             this.dgvPhoneBook.TabIndex = 2;
             this.dgvPhoneBook.CellBeginEdit += new System.Windows.Forms.DataGridViewCellCancelEventHandler(this.dgvPhoneBook_CellBeginEdit);
             this.dgvPhoneBook.UserDeletedRow += new System.Windows.Forms.DataGridViewRowEventHandler(this.dgvPhoneBook_UserDeletedRow);
+            this.dgvPhoneBook.CellValidating += new System.Windows.Forms.DataGridViewCellValidatingEventHandler(this.dgvPhoneBook_CellValidating);
             // 
             // colName
             // 

@@ -179,6 +179,17 @@ namespace FentaTra
             dataModified = true;
         }
 
+        private void dgvPhoneBook_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
+        {
+            // A comma separates the name from the number in the file, so neither may hold one.
+            dgvPhoneBook.Rows[e.RowIndex].ErrorText = "";
+            if (e.FormattedValue.ToString().Contains(","))
+            {
+                e.Cancel = true;
+                dgvPhoneBook.Rows[e.RowIndex].ErrorText = "A comma cannot be used here.";
+            }
+        }
+
         private void frmPhoneBook_Load(object sender, EventArgs e)
         {
             InitializeStrings();

@@ -184,8 +184,9 @@ namespace FentaTra
             try
             {
                 // Commits any in-progress cell edit so the value being typed is included in the
-                // save.
-                dgvTdrCable.EndEdit();
+                // save; while its cell refuses the value, nothing is saved.
+                if (!dgvTdrCable.EndEdit())
+                    return;
 
                 if (tdrCableFileName == null || tdrCableFileName.Length == 0)
                 {   // file doesn't exist yet
@@ -271,6 +272,13 @@ namespace FentaTra
             dgvTdrCable.Rows[e.RowIndex].ErrorText = "";
 
             if (dgvTdrCable.Rows[e.RowIndex].IsNewRow) { return; }
+
+            // A comma separates the fields in the file, so the description and gauge may not hold one.
+            if (e.ColumnIndex < 2 && e.FormattedValue.ToString().Contains(","))
+            {
+                e.Cancel = true;
+                dgvTdrCable.Rows[e.RowIndex].ErrorText = "A comma cannot be used here.";
+            }
 
             if (e.ColumnIndex == 2)
             {
