@@ -243,8 +243,7 @@ namespace FentaTra {
         }
 
         /// <summary>
-        /// Returns false only when the file does not exist. Once the file opens it returns true,
-        /// even if parsing stopped early, because the private overload catches every exception. A
+        /// Returns false when the file does not exist or its record does not parse in full. A
         /// failure to open the file throws from the FileStream constructor instead of returning
         /// false.
         /// </summary>
@@ -261,11 +260,11 @@ namespace FentaTra {
             if (br == null) {
                 return false;
             }
-            LoadRecord(br);
+            bool loaded = LoadRecord(br);
             br.Close();
             fs.Close();
 
-            return true;
+            return loaded;
 
         }
 
@@ -276,27 +275,27 @@ namespace FentaTra {
         /// <param name="rcdBuf">A byte buffer containing a stored binary file</param>
         /// <returns> True if the buffer was successfully parsed, false if parsing did not occur </returns>
         public bool LoadRecord(byte[] rcdBuf) {
-            // A null or empty buffer returns false. Any other buffer returns true whatever the
-            // parse outcome, so callers cannot tell a truncated record from a good one.
+            // A null or empty buffer returns false, and so does a record that does not parse in
+            // full.
             if (rcdBuf == null || rcdBuf.Length == 0) return false;
             System.IO.MemoryStream ms = new System.IO.MemoryStream(rcdBuf);
             System.IO.BinaryReader br = new System.IO.BinaryReader(ms, System.Text.Encoding.ASCII);
             if (br == null) {
                 return false;
             }
-            LoadRecord(br);
+            bool loaded = LoadRecord(br);
             br.Close();
             ms.Close();
-            return true;
+            return loaded;
         }
 
         /// <summary>
         /// Fields are read strictly in the header table's order and sizes, so reordering any read
         /// shifts every later field. Each enum takes 4 bytes and the strings take 32 bytes each.
         /// Fields read before a failure keep their new values and later ones keep their previous
-        /// values, because all exceptions are swallowed.
+        /// values; a failure returns false.
         /// </summary>
-        private void LoadRecord(System.IO.BinaryReader br) {
+        private bool LoadRecord(System.IO.BinaryReader br) {
             try {
                 byte[] buffer = new byte[32];
 
@@ -330,7 +329,7 @@ namespace FentaTra {
                     // A zero buffer count would divide by zero, so the load stops here with Data
                     // and PeakData unchanged.
                     if (arrayCnt == 0) {
-                        return;
+                        return false;
                     }
                     dataArrayLength = dataArrayLength / arrayCnt;
                 }
@@ -338,7 +337,7 @@ namespace FentaTra {
                 // The data points must actually be present in the remaining input.
                 long remaining = br.BaseStream.Length - br.BaseStream.Position;
                 if (remaining < 0 || dataArrayLength > remaining / sizeof(float)) {
-                    return;
+                    return false;
                 }
 
                 fData = new float[dataArrayLength];
@@ -347,14 +346,16 @@ namespace FentaTra {
 
                 // The peak buffer is read only when there are exactly two buffers. Its size is not
                 // checked against the remaining input, so a short stream throws, the catch below
-                // ends the load, and PeakData is left partly filled.
+                // ends the load with false, and PeakData is left partly filled.
                 if (version == 2 && arrayCnt == 2) {
                     fPeakData = new float[dataArrayLength];
                     for (int x = 0; x < dataArrayLength; x++)
                         fPeakData[x] = br.ReadSingle();
                 }
             } catch (System.Exception) {
+                return false;
             }
+            return true;
         }
 
         /// <summary>
