@@ -2577,8 +2577,8 @@ namespace FentaTra
         }
 
         /// <summary>
-        /// FileMode.Create replaces any existing file. All exceptions are swallowed, so the caller
-        /// gets no sign of failure. The stream is closed only on success.
+        /// FileMode.Create replaces any existing file. A failure is passed on to the caller. The
+        /// stream is closed only on success.
         /// </summary>
         public void WriteAutotestRecordToFile(string fileName)
         {
@@ -2587,13 +2587,15 @@ namespace FentaTra
                 FileStream fs = new FileStream(fileName, FileMode.Create, FileAccess.Write);
                 BinaryWriter bw = new BinaryWriter(fs);
 
-                SaveData(ref bw);
+                if (!SaveData(ref bw))
+                    throw new IOException(fileName);
 
                 bw.Flush();
                 fs.Close();
             }
             catch (Exception)
             {
+                throw;
             }
         }
 

@@ -3004,15 +3004,15 @@ namespace FentaTra
 		/// <param name="fileName">Name and Path to the Filename to be Stored</param>
 		public void WriteDATUTestRecordToFile(string fileName)
 		{
-			// Any exception is swallowed, so a failed write leaves no error to show. The SaveData
-			// result is also ignored.
+			// A failed write, or a SaveData that fails, is passed on to the caller.
 			try
 			{
 				// FileMode.Create truncates an existing file before writing.
 				FileStream fileIO = new FileStream(fileName, FileMode.Create, FileAccess.Write);
 				BinaryWriter bw = new BinaryWriter(fileIO);
 
-				SaveData(ref bw);
+				if (!SaveData(ref bw))
+					throw new IOException(fileName);
 
 				bw.Flush();
 				// Close is not reached if an exception happens first, so the stream is then left
@@ -3021,6 +3021,7 @@ namespace FentaTra
 			}
 			catch (Exception )
 			{
+				throw;
 			}
 		}
 

@@ -628,12 +628,14 @@ namespace FentaTra
             {
                 FileStream fs = new FileStream(fileName, FileMode.Create, FileAccess.Write);
                 BinaryWriter w = new BinaryWriter(fs);
-                SaveData(ref w);
+                if (!SaveData(ref w))
+                    throw new IOException(fileName);
                 w.Flush();
                 fs.Close();
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
