@@ -27,6 +27,24 @@ namespace FentaTra.Tests
         }
 
         [Fact]
+        public void LoadCoilViewWithNoRecordSavesItsBitmap()
+        {
+            using (var host = new Form())
+            {
+                // the view the window shows when the first load coil file it opens cannot be read
+                var view = new frmLoadCoil();
+                host.Controls.Add(view);
+                host.Show();
+                view.Show();
+                view.InitLoadCoilForm();
+                MainWindow.Pump();
+                string file = Path.Combine(dir, "lc.bmp");
+                view.SaveAsBmpFile(file);
+                Assert.True(File.Exists(file));
+            }
+        }
+
+        [Fact]
         public void MultiCableEditorLoadsSingleAndMultiListsAndSaves()
         {
             string single = Path.Combine(dir, "SingleCable_t.txt");

@@ -182,6 +182,35 @@ namespace FentaTra.Tests
         }
 
         [Fact]
+        public void Tv220PrintGoesOnToTheNextPageForALongEventList()
+        {
+            string events = Path.Combine(Utility.GetTV220RootDir(), "h4_TV1_tdr.xml");
+            try
+            {
+                // the user's own events, kept beside the device's two
+                var repo = new FentaTra.TV220Record.TV220EventRepository(events);
+                for (int i = 0; i < 40; i++)
+                    repo.Insert(new TV220Event { EventType = TV220EventType.TE_SPLICE, EventLocation = 10f + i }, SidekickDesktopSettings.DefaultLengthUnit.ToString());
+                using (var w = new MainWindow())
+                {
+                    w.SelectLocal(Make(w.Folder, "tv220.tdrv"));
+                    var view = Assert.IsType<frmTdrTrace>(w.Child);
+                    using (var page = new Bitmap(850, 1100))
+                    using (Graphics g = Graphics.FromImage(page))
+                    {
+                        var args = new PrintPageEventArgs(g, new Rectangle(50, 50, 750, 1000), new Rectangle(0, 0, 850, 1100), new PageSettings());
+                        typeof(frmTdrTrace).GetMethod("Sidekick_PrintTdr", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { view, args });
+                        Assert.True(args.HasMorePages);
+                    }
+                }
+            }
+            finally
+            {
+                File.Delete(events);
+            }
+        }
+
+        [Fact]
         public void DslFileAbove200000BytesOpensInTheBondedModemView()
         {
             using (var w = new MainWindow())

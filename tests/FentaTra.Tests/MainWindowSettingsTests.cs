@@ -89,6 +89,11 @@ namespace FentaTra.Tests
                 w.SelectLocal(Write(w, "Other_PhoneBook.txt", "Lab,5559876\r\n"));
                 w.SelectLocal(file);
                 Assert.Empty(w.Dialogs);
+
+                // the comma separates the fields, so a name holding one is refused
+                Type(Find<DataGridView>(w.Child, "dgvPhoneBook"), 0, 0, "Smith, John");
+                Save(w);
+                Assert.Equal("Office,5551234", File.ReadAllLines(file)[0]);
             }
         }
 
@@ -130,6 +135,11 @@ namespace FentaTra.Tests
                 Type(grid, 0, 0, "Aerial");
                 Save(w);
                 Assert.Equal(new[] { "Aerial,22-Gauge,0.68", "Custom Cable,26-Gauge,0.65" }, File.ReadAllLines(file));
+
+                // the comma separates the fields, so a gauge holding one is refused
+                Type(grid, 0, 1, "22,Gauge");
+                Save(w);
+                Assert.Equal("Aerial,22-Gauge,0.68", File.ReadAllLines(file)[0]);
             }
         }
 
@@ -186,6 +196,38 @@ namespace FentaTra.Tests
                 Save(w);
                 Assert.Equal("10.1.2.3", Utility.XmlToString(Ping(file, "ADSL")));
                 Assert.False(XmlOptions.IsXdslProfile(file));
+            }
+        }
+
+        [Fact]
+        public void DslConfigKeepsWhatItCannotParseOrLocked()
+        {
+            using (var w = new MainWindow())
+            {
+                string profile = WriteDsl(w, "Profile1.xml", "true");
+                w.SelectLocal(profile);
+                // a file that does not parse is never saved over
+                string file = WriteDsl(w, "DSLConfig.xml", null);
+                XDocument doc = XDocument.Load(file);
+                doc.Descendants("vpi").First().Value = "zz";
+                doc.Save(file);
+                string text = File.ReadAllText(file);
+                w.Call("frmDesktopUtility_DragDrop", DialogResult.OK, w.Form, new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { file }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+                Assert.IsType<frmDslConfiguration>(w.Child);
+                Save(w);
+                Assert.Equal(text, File.ReadAllText(file));
+
+                // a profile outside the profiles folder keeps its lock when the editor saves it
+                using (var host = new Form())
+                {
+                    var editor = new frmDslConfiguration();
+                    host.Controls.Add(editor);
+                    host.Show();
+                    editor.Show();
+                    editor.LoadFromFile(profile);
+                    editor.SaveToFile();
+                }
+                Assert.Equal("true", XDocument.Load(profile).Root.Element("locked").Value);
             }
         }
 

@@ -59,6 +59,8 @@ namespace FentaTra.Tests
             rec.BridgeTapVp = 0.65f; rec.BridgeTapTraceAvailable = 1; rec.BridgeTapData[3999] = 42;
             string file = TempFile(".atrv");
             rec.WriteAutotestRecordToFile(file);
+            // a save that cannot be written is reported
+            Assert.ThrowsAny<IOException>(() => rec.WriteAutotestRecordToFile(Path.Combine(file + ".missing", "a.atrv")));
 
             AutoTestRecord back = AutoTestRecord.ReadAutotestRecordFromFile(file);
 
@@ -175,6 +177,11 @@ namespace FentaTra.Tests
             Assert.EndsWith("\r\n1,-80.25\r\n", rec.CsvString());
             Assert.Matches(@"\r\n {9}1 {5}-80\.25\r\n=+\r\n$", rec.ToString());
             Assert.All(new[] { rec.CsvString(), rec.ToString() }, s => Assert.Matches(@"[ ,]G2\r\n", s));
+
+            // a record cut short in its peak data does not load
+            byte[] cut = ms.ToArray();
+            Array.Resize(ref cut, cut.Length - 2);
+            Assert.False(new SpectralRecord().LoadRecord(cut));
         }
 
         [Fact]
@@ -194,6 +201,16 @@ namespace FentaTra.Tests
             Assert.Equal(("LC1", When, "SN1", 3), (rec.TestId, rec.TestDate, rec.SerialNumber, (int)rec.NumCoils));
             Assert.Equal(280, rec.DataPoints.Length);
             Assert.Equal(4321, rec.DataPoints[279]);
+
+            // SaveData writes the same layout back, and LoadData reads it
+            var ms = new MemoryStream();
+            var bw = new BinaryWriter(ms);
+            Assert.True(rec.SaveData(ref bw));
+            Assert.Equal(data, ms.ToArray());
+            var br = new BinaryReader(new MemoryStream(data));
+            var loaded = new LoadCoilRecord();
+            Assert.True(loaded.LoadData(ref br));
+            Assert.Equal(("LC1", When, "SN1", 4321), (loaded.TestId, loaded.TestDate, loaded.SerialNumber, (int)loaded.DataPoints[279]));
         }
 
         [Fact]
@@ -251,7 +268,10 @@ namespace FentaTra.Tests
                 back = new DslRecord(fs, "line");
 
             Assert.True(rec.Equals(back));
+            Assert.Equal(rec.GetHashCode(), back.GetHashCode());
             Assert.Equal(("Showtime", "17a"), (back.ModemStatus, back.Profile));
+            back.ModemStatus = null;
+            back.GetHashCode();
         }
 
         [Fact]
@@ -295,6 +315,7 @@ namespace FentaTra.Tests
                 Assert.Equal((TV220EventType.TE_OPEN, 12.5f, 3, 4), (e.EventType, e.EventLocation, (int)e.ReturnLoss, (int)e.EventReturnLoss));
                 Assert.True(repo.GetEventByLocation(12.7f, "U1"));
                 Assert.Empty(repo.GetList(null, "U2"));
+                Assert.Empty(repo.GetList(null, "U"));
 
                 // a marker of the other unit near it is kept
                 repo.Insert(new TV220Event { EventLocation = 100f }, "Ft");
@@ -312,7 +333,7 @@ namespace FentaTra.Tests
         [Fact]
         public void SidekickSystemSettingRoundTripsVersion8()
         {
-            var set = new SidekickSystemSetting(8) { Volume = 70, SidekickLengthUnit = LengthUnit.Mt, CurPhoneNumber = "5551234", VpUnit = VpUnit.KFtPerMSec, OpticalData = new OpticalData() };
+            var set = new SidekickSystemSetting(8) { Volume = 70, SidekickLengthUnit = LengthUnit.Mt, CurPhoneNumber = "5551234", VpUnit = VpUnit.KFtPerMSec };
             set.ImplNoiseParam.CntThreshold[1] = -25;
             set.SystemSettingsV8.LengthMutualCap = 52.5f;
             string file = TempFile(".sks");
