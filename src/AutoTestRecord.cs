@@ -2582,21 +2582,14 @@ namespace FentaTra
         /// </summary>
         public void WriteAutotestRecordToFile(string fileName)
         {
-            try
-            {
-                FileStream fs = new FileStream(fileName, FileMode.Create, FileAccess.Write);
-                BinaryWriter bw = new BinaryWriter(fs);
+            FileStream fs = new FileStream(fileName, FileMode.Create, FileAccess.Write);
+            BinaryWriter bw = new BinaryWriter(fs);
 
-                if (!SaveData(ref bw))
-                    throw new IOException(fileName);
+            if (!SaveData(ref bw))
+                throw new IOException(fileName);
 
-                bw.Flush();
-                fs.Close();
-            }
-            catch (Exception)
-            {
-                throw;
-            }
+            bw.Flush();
+            fs.Close();
         }
 
         /// <summary>

@@ -3005,24 +3005,17 @@ namespace FentaTra
 		public void WriteDATUTestRecordToFile(string fileName)
 		{
 			// A failed write, or a SaveData that fails, is passed on to the caller.
-			try
-			{
-				// FileMode.Create truncates an existing file before writing.
-				FileStream fileIO = new FileStream(fileName, FileMode.Create, FileAccess.Write);
-				BinaryWriter bw = new BinaryWriter(fileIO);
+			// FileMode.Create truncates an existing file before writing.
+			FileStream fileIO = new FileStream(fileName, FileMode.Create, FileAccess.Write);
+			BinaryWriter bw = new BinaryWriter(fileIO);
 
-				if (!SaveData(ref bw))
-					throw new IOException(fileName);
+			if (!SaveData(ref bw))
+				throw new IOException(fileName);
 
-				bw.Flush();
-				// Close is not reached if an exception happens first, so the stream is then left
-				// for the garbage collector.
-				fileIO.Close();
-			}
-			catch (Exception )
-			{
-				throw;
-			}
+			bw.Flush();
+			// Close is not reached if an exception happens first, so the stream is then left
+			// for the garbage collector.
+			fileIO.Close();
 		}
 
 		/// <summary>

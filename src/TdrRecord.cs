@@ -619,24 +619,17 @@ namespace FentaTra
         }
 
         /// <summary>
-        /// Creates or overwrites the file. Any exception, including one from opening the file, is
-        /// caught and discarded, so the caller gets no indication of success.
+        /// Creates or overwrites the file. A failure, including one from opening the file, is
+        /// passed on to the caller.
         /// </summary>
         public void WriteTdrRecordToFile(string fileName)
         {
-            try
-            {
-                FileStream fs = new FileStream(fileName, FileMode.Create, FileAccess.Write);
-                BinaryWriter w = new BinaryWriter(fs);
-                if (!SaveData(ref w))
-                    throw new IOException(fileName);
-                w.Flush();
-                fs.Close();
-            }
-            catch (Exception)
-            {
-                throw;
-            }
+            FileStream fs = new FileStream(fileName, FileMode.Create, FileAccess.Write);
+            BinaryWriter w = new BinaryWriter(fs);
+            if (!SaveData(ref w))
+                throw new IOException(fileName);
+            w.Flush();
+            fs.Close();
         }
 
         /// <summary>
