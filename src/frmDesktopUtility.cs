@@ -2516,13 +2516,13 @@ namespace FentaTra {
                         this.dMgr.DownloadAutototestScript(fullPathFileName);
                     }
                     else if (fullPathFileName.ToLower().Contains("xdsl_profiles")) {
-                        var displayNmae = this.m_XdslConfigFrm.lblFileName.Text;
-                        // An xDSL profile is uploaded only when the selected path matches the file
-                        // name shown in the open profile form, which stops a different profile
-                        // from being sent by mistake. On a mismatch the status bar and cursor are
-                        // reset before returning, because the finally block below does not cover
-                        // this path.
-                        if (System.IO.Path.GetFileName(fullPathFileName).ToLower() != displayNmae.ToLower()) {
+                        var displayNmae = this.m_XdslConfigFrm?.lblFileName.Text;
+                        // A single xDSL profile is uploaded only when the selected path matches the
+                        // file name shown in the open profile form, which stops a different profile
+                        // from being sent by mistake; a selected folder is sent whole. On a mismatch
+                        // the status bar and cursor are reset before returning, because the finally
+                        // block below does not cover this path.
+                        if (!System.IO.Directory.Exists(fullPathFileName) && System.IO.Path.GetFileName(fullPathFileName).ToLower() != displayNmae?.ToLower()) {
                             System.Windows.Forms.MessageBox.Show(StringManager.GetString("IDS_SD_COPY_FAILED"), StringManager.GetString("IDS_SD_COPY_FAILED"), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                             System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
                             statusBar_Message.Text = "READY";
