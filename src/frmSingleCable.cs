@@ -204,8 +204,9 @@ namespace FentaTra
         {
             try
             {
-                // make sure any edits are saved
-                this.dgvSingleCable.EndEdit();
+                // make sure any edits are saved; while a cell refuses its value, nothing is saved
+                if (!this.dgvSingleCable.EndEdit())
+                    return;
 
                 // Nothing is saved until LoadSingleCable has found an existing file and recorded
                 // its name. A list with no file on disk is never written.
@@ -464,6 +465,14 @@ namespace FentaTra
 
         private void dgvSingleCable_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
+            // A comma separates the fields in the file, so the name and diameter may not hold one.
+            dgvSingleCable.Rows[e.RowIndex].ErrorText = "";
+            if (e.ColumnIndex < 2 && e.FormattedValue.ToString().Contains(","))
+            {
+                e.Cancel = true;
+                dgvSingleCable.Rows[e.RowIndex].ErrorText = "A comma cannot be used here.";
+            }
+
             // validate vp
             if (e.ColumnIndex == 6 && editingCell)
             {
