@@ -648,8 +648,8 @@ namespace FentaTra.ActiveSync
 
          /// <summary>
          /// Writes registry.xml in backupDir with a "registry" root that wraps whichever of the
-         /// listed keys exist on the device. Errors are swallowed and the method always returns
-         /// true, so a true result does not prove the backup is complete.
+         /// listed keys exist on the device. Returns false when writing the file or reading a key
+         /// fails.
          /// </summary>
          public bool BackupRegistry(string backupDir)
         {
@@ -694,6 +694,7 @@ namespace FentaTra.ActiveSync
             }
             catch (Exception )
             {
+                return false;
             }
             finally
             {
@@ -705,8 +706,8 @@ namespace FentaTra.ActiveSync
         }
 
         /// <summary>
-        /// Loads registry.xml from backupDir through xmlRegistry.loadAsXml. Exceptions are
-        /// swallowed and the method always returns true.
+        /// Loads registry.xml from backupDir through xmlRegistry.loadAsXml. Returns false when
+        /// reading the file or writing a key fails.
         /// </summary>
         public bool RestoreRegistry(string backupDir)
         {
@@ -724,6 +725,7 @@ namespace FentaTra.ActiveSync
             }
             catch (Exception )
             {
+                return false;
             }
             finally
             {
@@ -834,10 +836,10 @@ namespace FentaTra.ActiveSync
          bool Overwrite // If existing file, overwrite it
          )
         {
-            // Reads the whole remote file into memory, then writes it locally with
-            // FileMode.Create, which replaces any existing local file. The local file is created
-            // only after the full byte count was read, so a failed or short read leaves the local
-            // disk untouched.
+            // Reads the whole remote file into memory, then writes it locally: with Overwrite it
+            // replaces any existing local file, without it an existing local file makes the write
+            // throw. The local file is created only after the full byte count was read, so a failed
+            // or short read leaves the local disk untouched.
             FileStream fs;
             int hRemoteFileStream = INVALID_HANDLE_VALUE;
             uint n, writtenbytes = 0, fileSizeHigh = 0;
@@ -897,7 +899,7 @@ namespace FentaTra.ActiveSync
                 return false;
             }
 
-            using (fs = new FileStream(LocalFileName, FileMode.Create, FileAccess.Write))
+            using (fs = new FileStream(LocalFileName, Overwrite ? FileMode.Create : FileMode.CreateNew, FileAccess.Write))
             {
 
                 if (fs == null)
