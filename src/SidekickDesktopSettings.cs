@@ -743,11 +743,11 @@ namespace FentaTra
 
 		/// <summary>
 		/// The cast truncates, and a negative result such as 20 F to C (about -6.7) does not fit in
-		/// a uint.
+		/// a uint, so it throws an OverflowException.
 		/// </summary>
 		private static uint CalculateTemperature(uint fTemperature, TempUnit srcUnit, TempUnit dstUnit)
 		{
-			return (uint)CalculateTemperature(Convert.ToDouble(fTemperature), srcUnit, dstUnit);
+			return checked((uint)CalculateTemperature(Convert.ToDouble(fTemperature), srcUnit, dstUnit));
 		}
 
 		private static string CalculateTemperature(string fTemperature, TempUnit srcUnit, TempUnit dstUnit)
