@@ -84,6 +84,12 @@ namespace FentaTra.Tests
             Assert.Equal("AutoTest/a.atr2", File.ReadAllText(Path.Combine(UnitDir, "AutoTest", "a.atr2")));
             Assert.True(File.Exists(Path.Combine(UnitDir, "AutoTest", "a.atr")));
             Assert.Equal(serial, DeviceManager.GetDeviceInfo(UnitDir).SerialNumber);
+
+            // a copy that may not overwrite leaves the file on the PC as it is
+            var rc = (FentaTra.ActiveSync.RemoteConnection)typeof(DeviceManager).GetField("rc", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(dm);
+            File.WriteAllText(Path.Combine(UnitDir, "AutoTest", "a.atr"), "kept");
+            Assert.Throws<IOException>(() => rc.CopyFileFromSidekick(Path.Combine(UnitDir, "AutoTest", "a.atr"), dm.SkPlusFileList.Single().DeviceFilePath, false));
+            Assert.Equal("kept", File.ReadAllText(Path.Combine(UnitDir, "AutoTest", "a.atr")));
         }
 
         [Fact]

@@ -282,6 +282,12 @@ namespace FentaTra.Tests
                 Assert.Empty(w.Dialogs);
                 Assert.Equal("Cables/UserCables.lst", File.ReadAllText(OnUnit("Cables/UserCables.lst")));
                 Assert.Contains("\"Contrast\"=dword:0000000c", File.ReadAllText(Path.Combine(device, "registry.txt")));
+
+                // a backup whose registry file cannot be written says so
+                File.Delete(Path.Combine(UnitDir, "Backups", "registry.xml"));
+                Directory.CreateDirectory(Path.Combine(UnitDir, "Backups", "registry.xml"));
+                Invoke(Page(w, null), "backupToolStripMenuItem_Click", d => Find<TextBox>(d, "txtSerialNumber").Text = serial);
+                Assert.Equal(StringManager.GetString("IDS_SD_COPY_FAILED"), w.Get<ToolStripStatusLabel>("statusBar_Message").Text);
             }
         }
 
@@ -322,6 +328,13 @@ namespace FentaTra.Tests
                 Assert.True(File.Exists(OnUnit("Scripts/" + Path.GetFileName(script))));
                 Assert.Equal(File.ReadAllText(book), File.ReadAllText(OnUnit("Settings/PhoneBook.txt")));
                 Assert.Equal(File.ReadAllText(profile), File.ReadAllText(OnUnit("xDSL Profile/P.xml")));
+
+                // a selected profile folder sends each profile in it
+                File.Copy(profile, Path.Combine(Path.GetDirectoryName(profile), "Q.xml"));
+                w.SelectLocal(Path.GetFullPath(Path.GetDirectoryName(profile)));
+                w.Call("tbDownload_Click", null, EventArgs.Empty);
+                Assert.Empty(w.Dialogs);
+                Assert.Equal(File.ReadAllText(profile), File.ReadAllText(OnUnit("xDSL Profile/Q.xml")));
 
                 // a cable list goes to a TV220
                 Directory.Delete(device, true);

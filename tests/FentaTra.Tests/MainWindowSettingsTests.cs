@@ -154,6 +154,11 @@ namespace FentaTra.Tests
                 Type(Find<DataGridView>(w.Child, "dgvSingleCable"), 0, 1, "22AWG");
                 Save(w);
                 Assert.Equal(new[] { "Pair,22AWG,Cu,26.344,Ohm/kft,68,Fahrenheit,0.002183,0.66,%c,2" }, File.ReadAllLines(file));
+
+                // the comma separates the fields, so a name holding one is refused
+                Type(Find<DataGridView>(w.Child, "dgvSingleCable"), 0, 0, "Pair, twisted");
+                Save(w);
+                Assert.Equal(new[] { "Pair,22AWG,Cu,26.344,Ohm/kft,68,Fahrenheit,0.002183,0.66,%c,2" }, File.ReadAllLines(file));
             }
         }
 

@@ -45,6 +45,8 @@ namespace FentaTra.Tests
             Assert.Equal(1.0 / 0.3048, SidekickDesktopSettings.ConvertMeterToFeet(1.0), 9);
             Assert.Equal(100, SidekickDesktopSettings.ConvertToTemperature(212.0, TempUnit.Celcius), 9);
             Assert.Equal(-40, SidekickDesktopSettings.ConvertFromTemperature(-40.0, TempUnit.Celcius), 9);
+            // 20 F is about -6.7 C, which a uint cannot hold
+            Assert.Throws<OverflowException>(() => SidekickDesktopSettings.ConvertToTemperature(20u, TempUnit.Celcius));
             // Distances in ns at 0.66 of c: 100 ns gives 19.79 m.
             Assert.Equal(19.786, SidekickDesktopSettings.ConvertNsToDist(100, 0.66, LengthUnit.Mt), 3);
         }
